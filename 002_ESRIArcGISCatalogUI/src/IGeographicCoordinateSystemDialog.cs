@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.InteropServices;
+using ESRI.ArcGIS.Geometry;
+using ESRI.ArcGIS.esriSystem;
+
+namespace ESRI.ArcGIS.CatalogUI
+{
+	/// <summary>
+	/// Interface for the geographic coordinate system dialog; the GUID differs from the projected
+	/// dialog's only in its first block.
+	/// </summary>
+	[ComImport]
+	[Guid("A38CB580-95CE-11D2-AD2A-00C04FA33A15")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[TypeLibType(256)]
+	public interface IGeographicCoordinateSystemDialog
+	{
+		/// <summary>
+		/// Shows the dialog modally under the hParent window handle.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.Interface)]
+		IGeographicCoordinateSystem DoModalCreate([In][ComAliasName("ESRI.ArcGIS.esriSystem.OLE_HANDLE")] int hParent);
+	}
+}

@@ -1,0 +1,24 @@
+namespace ESRI.ArcGIS.GeoprocessingUI
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// COM coclass wrapper created from this GUID; all members are native, so attributes and
+    /// signatures must match the interface exactly.
+    /// </summary>
+    [ComImport, Guid("330553E4-A5FD-11D5-A682-0008C711C8C1"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    public class MdDateCtrlClass : IMdDateCtrl, MdDateCtrl, IMdElementCtrl
+    {
+        /// <summary>
+        /// Binds the control to one property of the given editor.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Initialize([MarshalAs(UnmanagedType.Interface), In] IMdElementEditor editor, [MarshalAs(UnmanagedType.BStr), In] string propname, [MarshalAs(UnmanagedType.BStr), In] string dependencies);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Uninitialize();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Refresh();
+    }
+}

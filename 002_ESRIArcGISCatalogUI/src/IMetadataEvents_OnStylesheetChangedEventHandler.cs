@@ -6,7 +6,6 @@ namespace ESRI.ArcGIS.CatalogUI
 	/// Delegate with the same signature as OnStylesheetChanged; ComVisible(false) hides it from
 	/// COM.
 	/// </summary>
-	[TypeLibType(16)]
 	[ComVisible(false)]
 	public delegate void IMetadataEvents_OnStylesheetChangedEventHandler([MarshalAs(UnmanagedType.BStr)] string Stylesheet);
 }

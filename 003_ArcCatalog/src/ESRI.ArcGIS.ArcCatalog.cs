@@ -96,12 +96,13 @@ public sealed class IGxDocumentEvents_SinkHelper : IGxDocumentEvents {
     public IGxDocumentEvents_OnContextMenuEventHandler m_OnContextMenuDelegate;
     /// <summary>
     /// The delegate takes the flag as out, so a handler always overwrites it. With no delegate, the
-    /// caller's value comes back unchanged.
+    /// flag comes back false.
     /// </summary>
-    public void OnContextMenu(int a,int b,ref bool c) {
+    public void OnContextMenu(int a,int b,out bool c) {
             if ((m_OnContextMenuDelegate != null)) {
                 m_OnContextMenuDelegate(a, b, out c);
             }
+            else { c = false; }
         }
     public IGxDocumentEvents_ActiveViewChangedEventHandler m_ActiveViewChangedDelegate;
     public void ActiveViewChanged() {

@@ -29,10 +29,9 @@ namespace ESRI.ArcGIS.GeoprocessingUI
         /// <summary>
         /// The handle comes back as an int, so it is only valid for the life of the native window.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
+        public extern virtual int hWnd { [MethodImpl(MethodImplOptions.InternalCall)]
         [return: ComAliasName("ESRI.ArcGIS.esriSystem.OLE_HANDLE")]
-        [SpecialName]
-        public extern virtual int get_hWnd();
+        get; }
         [MethodImpl(MethodImplOptions.InternalCall)]
         public extern virtual void Refresh();
         /// <summary>

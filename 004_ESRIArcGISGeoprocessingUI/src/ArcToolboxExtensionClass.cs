@@ -38,10 +38,9 @@ namespace ESRI.ArcGIS.GeoprocessingUI
         public extern virtual void Startup([In][MarshalAs(UnmanagedType.Struct)] ref object initializationData);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public extern virtual void Shutdown();
-        [MethodImpl(MethodImplOptions.InternalCall)]
+        public extern virtual IArcToolbox ArcToolbox { [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        [SpecialName]
-        public extern virtual IArcToolbox get_ArcToolbox();
+        get; }
         [MethodImpl(MethodImplOptions.InternalCall)]
         public extern virtual void ActiveViewChanged();
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -150,7 +150,6 @@ internal sealed partial class ITableViewEvents_EventProvider : ITableViewEvents_
 
   public void Dispose()
   {
-    Finalize();
     System.GC.SuppressFinalize(this);
   }
 }

@@ -193,11 +193,10 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
   }
 
   /// <summary>
-  /// Runs Finalize directly, then suppresses finalization so the GC does not call it a second time.
+  /// Suppresses finalization; no finalizer logic is defined for this provider.
   /// </summary>
   public void Dispose()
   {
-    Finalize();
     System.GC.SuppressFinalize(this);
   }
 }

@@ -423,12 +423,11 @@ namespace ESRI.ArcGIS.Geoprocessing
         }
 
         /// <summary>
-        /// Once Dispose has run the finalizer logic, SuppressFinalize keeps the garbage collector
-        /// from running it a second time.
+        /// SuppressFinalize keeps the garbage collector from finalizing the provider; no finalizer
+        /// logic is defined for it.
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
     }
@@ -656,7 +655,6 @@ namespace ESRI.ArcGIS.Geoprocessing
 
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
     }

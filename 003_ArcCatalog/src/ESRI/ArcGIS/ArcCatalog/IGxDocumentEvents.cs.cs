@@ -55,15 +55,12 @@ namespace ESRI.ArcGIS.ArcCatalog
         void VBAReset();
     }
 
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void IGxDocumentEventsDisp_ActiveViewChangedEventHandler(); 
 
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void IGxDocumentEventsDisp_CloseDocumentEventHandler();
 
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void IGxDocumentEventsDisp_NewDocumentEventHandler();
 
@@ -71,15 +68,12 @@ namespace ESRI.ArcGIS.ArcCatalog
     /// This delegate must match the OnContextMenu signature on the dispatch interface, returning
     /// the handled flag.
     /// </summary>
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate bool IGxDocumentEventsDisp_OnContextMenuEventHandler([In] int x, [In] int y);
 
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void IGxDocumentEventsDisp_OpenDocumentEventHandler();
 
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void IGxDocumentEventsDisp_VBAResetEventHandler();
 
@@ -87,24 +81,24 @@ namespace ESRI.ArcGIS.ArcCatalog
     // Event Handler Interface 
     // --------------------------------------------------------------
 
-    [TypeLibType(16), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IGxDocumentEvents_ActiveViewChangedEventHandler();
 
-    [ComVisible(false), TypeLibType(16)]
+    [ComVisible(false)]
     public delegate void IGxDocumentEvents_CloseDocumentEventHandler();
 
-    [TypeLibType(16), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IGxDocumentEvents_NewDocumentEventHandler();
 
     /// <summary>
     /// This delegate mirrors the vtable form, so the handled flag comes back as an out parameter.
     /// </summary>
-    [ComVisible(false), TypeLibType(16)]
+    [ComVisible(false)]
     public delegate void IGxDocumentEvents_OnContextMenuEventHandler(
         [In] int x,
         [In] int y,
         out bool handled);
 
-    [TypeLibType(16), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IGxDocumentEvents_OpenDocumentEventHandler();
 }

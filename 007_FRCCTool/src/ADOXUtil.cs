@@ -28,6 +28,21 @@ namespace FRCCTool
 		}
 
 		//Note: This method requires Microsoft ADO Ext. 2.x for DDL and Security COM.
+		public bool TableExists(ref ADOX.Catalog pCatalog, string sName)
+		{
+			return TableCollection(ref pCatalog).Contains(sName);
+		}
+
+		// The names of the catalog's tables, in catalog order.
+		public ArrayList TableCollection(ref ADOX.Catalog pCatalog)
+		{
+			ArrayList pNames = new ArrayList();
+			IEnumerator pEnumerator = pCatalog.Tables.GetEnumerator();
+			while (pEnumerator.MoveNext())
+				pNames.Add(((ADOX.Table) pEnumerator.Current).Name);
+			return pNames;
+		}
+
 		public bool ProcedureExists(ref ADOX.Catalog pCatalog, string sName)
 		{
 			// Same scan as ViewExists but over Procedures, so a name used only by a view or table

@@ -491,14 +491,14 @@ namespace FRCCTool
 			string sExecutableName = Assembly.GetExecutingAssembly().Location;
 
 			// locate the installation root above the bin folder
-			int iDotIndex = sExecutableName.IndexOf(@"\bin");
+			int iDotIndex = sExecutableName.Replace('/', '\\').IndexOf(@"\bin");
 			string sRootLocation = sExecutableName.Remove(iDotIndex, (sExecutableName.Length - iDotIndex));
 
 			bool fileExists = File.Exists(sRootLocation + @"\Reference Conditions Database\refcon.mdb");
 
 			try
 			{
-				sFileName = Path.GetFullPath(sRootLocation + @"\Reference Conditions Database\refcon.mdb");
+				sFileName = System.IO.Path.GetFullPath(sRootLocation + @"\Reference Conditions Database\refcon.mdb");
 				// Uses the ODBC Access driver string, not the Jet OLE DB one, because it is passed
 				// to ADODB.Connection.Open.
 				sConnection = @"Driver={Microsoft Access Driver (*.mdb)};Dbq=" + sFileName;

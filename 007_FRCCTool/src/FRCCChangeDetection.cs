@@ -89,7 +89,7 @@ namespace FRCCTool
       m_pFrcc = new FRCC(m_pMxDoc);
 
       string location = Assembly.GetExecutingAssembly().Location;
-      int iIndex = location.IndexOf("\\bin");
+      int iIndex = location.Replace('/', '\\').IndexOf("\\bin");
       location = location.Remove(iIndex, location.Length - iIndex);
       bool bExist = System.IO.File.Exists(location + "\\Reference Conditions Database\\refcon.mdb");
       m_sPath = System.IO.Path.GetFullPath(location + "\\Reference Conditions Database");
@@ -394,7 +394,7 @@ namespace FRCCTool
     {
       string sConn = "";
       string location = Assembly.GetExecutingAssembly().Location;
-      int iIndex = location.IndexOf("\\bin");
+      int iIndex = location.Replace('/', '\\').IndexOf("\\bin");
       location = location.Remove(iIndex, location.Length - iIndex);
       bool bExist = System.IO.File.Exists(location + "\\Reference Conditions Database\\refcon.mdb");
       sConn = System.IO.Path.GetFullPath(location + "\\Reference Conditions Database\\refcon.mdb");

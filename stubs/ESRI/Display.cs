@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace ESRI.ArcGIS.Display
 {
-    public interface IColor { }
     public interface IScreenDisplay { }
     public struct tagRECT { }
 }

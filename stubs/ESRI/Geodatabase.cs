@@ -4,21 +4,13 @@ using System.Runtime.InteropServices;
 
 namespace ESRI.ArcGIS.Geodatabase
 {
-    public interface ICursor { }
     public interface IDEGeoDataset { }
     public interface IDETable { }
     public interface IDEWorkspace { }
     public interface IDataElement { }
-    public interface IDataset { }
-    public interface IDatasetName { }
-    public interface IEnumDatasetName { }
     public interface IEnumGPName { }
     public interface IEnumGPValue { }
-    public interface IFeatureClass { }
-    public interface IFeatureClassName { }
-    public interface IFeatureDataset { }
     public interface IFeatureProgress { }
-    public interface IFeatureWorkspace { }
     public interface IGPDataType { }
     public interface IGPDescribe { }
     public interface IGPDomain { }
@@ -36,24 +28,16 @@ namespace ESRI.ArcGIS.Geodatabase
         set;
         }
     }
-    public interface IGeometryDef { }
     public interface IMetadata { }
     public interface IMetadataEdit { }
     public interface INativeType { }
     public interface INativeTypeInfo { }
-    public interface IQueryFilter { }
     public interface IRasterDef { }
     public interface IRasterStorageDef { }
-    public interface IRelationshipClass { }
-    public interface IRow { }
     public interface ISQLPrivilege { }
-    public interface ISelectionSet { }
-    public interface ITable { }
     public interface IVersion { }
-    public interface IWorkspace { }
     public interface IWorkspaceExtension { }
     public interface IWorkspaceExtensionControl { }
-    public interface IWorkspaceFactory { }
     public interface IWorkspaceFactory2
     {
         IWorkspace Open(ESRI.ArcGIS.esriSystem.IPropertySet connectionProperties, int hWnd);
@@ -71,10 +55,7 @@ namespace ESRI.ArcGIS.Geodatabase
         bool Move(IWorkspaceName workspaceName, string destinationFolder);
     }
     public interface IWorkspaceHelper { }
-    public interface IWorkspaceName { }
-    public enum esriDatasetType { }
-    public enum esriFieldType { }
     public enum esriMetadataSyncAction { }
     public enum esriWorkspaceType { }
-    public enum rstPixelType { }
+    public enum rstPixelType { PT_LONG = 8, PT_FLOAT = 9 }
 }

@@ -4,10 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace ESRI.ArcGIS.Geometry
 {
-    public interface IEnvelope { }
     public interface IGeographicCoordinateSystem { }
-    public interface IPoint { }
     public interface IProjectedCoordinateSystem { }
-    public interface ISpatialReference { }
-    public enum esriGeometryType { }
+    public enum esriGeometryType { esriGeometryNull = 0, esriGeometryPoint = 1, esriGeometryMultipoint = 2, esriGeometryPolyline = 3, esriGeometryPolygon = 4 }
 }

@@ -10,13 +10,11 @@ namespace ESRI.ArcGIS.esriSystem
     public interface IEnumName { }
     public interface IExtension { }
     public interface IFileNames { }
-    public interface IName { }
     public interface IPersist { }
     public interface IPersistStream
     {
         void GetClassID(out Guid pClassID);
     }
-    public interface IPropertySet { }
     public interface ISet { }
     public interface IStream { }
     public interface ISupportErrorInfo { }

@@ -1,0 +1,341 @@
+// Stand-in for ArcObjects (ArcMap is not on these machines): the types that the add-in names off
+// the paths that run here so far (INFO items, reclassification, feature classes, relationship
+// classes, conversions); their operations fail with NotSupportedException until a job needs them.
+using System;
+using ESRI.ArcGIS.esriSystem;
+using ESRI.ArcGIS.Geometry;
+using ESRI.ArcGIS.Geodatabase;
+using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.Display;
+
+namespace ESRI.ArcGIS.Geodatabase
+{
+    public enum esriJoinType { esriLeftInnerJoin = 0, esriLeftOuterJoin = 1 }
+    public enum esriRelCardinality { esriRelCardinalityOneToOne = 1, esriRelCardinalityOneToMany = 2, esriRelCardinalityManyToMany = 3 }
+
+    public interface IRelationshipClass
+    {
+        string OriginPrimaryKey { get; }
+        string OriginForeignKey { get; }
+    }
+
+    public interface IRelQueryTable
+    {
+        IRelationshipClass RelationshipClass { get; }
+        ITable SourceTable { get; }
+        ITable DestinationTable { get; }
+    }
+    public interface IObjectClass { }
+    public interface IGeometryDefEdit
+    {
+        int GridCount_2 { set; }
+        ISpatialReference SpatialReference_2 { set; }
+        void set_GridSize(int index, double size);
+    }
+    public interface IFeature { IEnvelope Extent { get; } }
+    public interface IFeatureCursor { IFeature NextFeature(); }
+    public interface IFeatureDatasetName { }
+    public interface IFieldError { esriFieldNameErrorType FieldError { get; } int FieldIndex { get; } }
+    public interface IEnumFieldError { IFieldError Next(); }
+    public interface IFieldChecker { void Validate(IFields fields, out IEnumFieldError errors, out IFields fixedFields); }
+    public interface IInvalidObjectInfo { int InvalidObjectID { get; } string ErrorDescription { get; } }
+    public interface IEnumInvalidObject { IInvalidObjectInfo Next(); }
+    public interface IFeatureDataConverter
+    {
+        IEnumInvalidObject ConvertFeatureClass(IFeatureClassName inName, IQueryFilter filter, IFeatureDatasetName outDatasetName,
+            IFeatureClassName outName, IGeometryDef geometryDef, IFields fields, string configKeyword, int flushInterval, int parentHWnd);
+        IEnumInvalidObject ConvertTable(IDatasetName inName, IQueryFilter filter, IDatasetName outName, IFields fields,
+            string configKeyword, int flushInterval, int parentHWnd);
+    }
+    public interface ITableSort
+    {
+        string Fields { get; set; }
+        ITable Table { get; set; }
+        ICursor Rows { get; }
+        void set_Ascending(string field, bool ascending);
+        void Sort(ITrackCancel trackCancel);
+    }
+    public interface IRelQueryTableFactory
+    {
+        object Open(IRelationshipClass relClass, bool joinForward, IQueryFilter srcFilter, ISelectionSet srcSelection,
+            string targetColumns, bool doNotPushJoinToDB, bool leftOuterJoin);
+    }
+    public interface IMemoryRelationshipClassFactory
+    {
+        IRelationshipClass Open(string name, IObjectClass origin, string originForeignKey, IObjectClass destination,
+            string destinationPrimaryKey, string forwardLabel, string backwardLabel, esriRelCardinality cardinality);
+    }
+
+    public class FeatureClassName : IFeatureClassName, IDatasetName, IName
+    {
+        public string Name { get; set; }
+        public IWorkspaceName WorkspaceName { get; set; }
+        public IDatasetName FeatureDatasetName { get; set; }
+        public object Open() { throw new NotSupportedException(); }
+    }
+
+    public class FeatureClassNameClass : FeatureClassName { }
+
+    public class FeatureDatasetName : IFeatureDatasetName, IDatasetName
+    {
+        public string Name { get; set; }
+        public IWorkspaceName WorkspaceName { get; set; }
+    }
+
+    public class FeatureDatasetNameClass : FeatureDatasetName { }
+
+    public class FieldChecker : IFieldChecker
+    {
+        public void Validate(IFields fields, out IEnumFieldError errors, out IFields fixedFields) { throw new NotSupportedException(); }
+    }
+
+    public class FieldCheckerClass : FieldChecker { }
+
+    public class FeatureDataConverter : IFeatureDataConverter
+    {
+        public IEnumInvalidObject ConvertFeatureClass(IFeatureClassName inName, IQueryFilter filter, IFeatureDatasetName outDatasetName,
+            IFeatureClassName outName, IGeometryDef geometryDef, IFields fields, string configKeyword, int flushInterval, int parentHWnd) { throw new NotSupportedException(); }
+        public IEnumInvalidObject ConvertTable(IDatasetName inName, IQueryFilter filter, IDatasetName outName, IFields fields,
+            string configKeyword, int flushInterval, int parentHWnd) { throw new NotSupportedException(); }
+    }
+
+    public class FeatureDataConverterClass : FeatureDataConverter { }
+
+    public class TableSort : ITableSort
+    {
+        public string Fields { get; set; }
+        public ITable Table { get; set; }
+        public ICursor Rows { get { throw new NotSupportedException(); } }
+        public void set_Ascending(string field, bool ascending) { }
+        public void Sort(ITrackCancel trackCancel) { throw new NotSupportedException(); }
+    }
+
+    public class TableSortClass : TableSort { }
+
+    public class RelQueryTableFactory : IRelQueryTableFactory
+    {
+        public object Open(IRelationshipClass relClass, bool joinForward, IQueryFilter srcFilter, ISelectionSet srcSelection,
+            string targetColumns, bool doNotPushJoinToDB, bool leftOuterJoin) { throw new NotSupportedException(); }
+    }
+
+    public class RelQueryTableFactoryClass : RelQueryTableFactory { }
+
+    public class MemoryRelationshipClassFactory : IMemoryRelationshipClassFactory
+    {
+        public IRelationshipClass Open(string name, IObjectClass origin, string originForeignKey, IObjectClass destination,
+            string destinationPrimaryKey, string forwardLabel, string backwardLabel, esriRelCardinality cardinality) { throw new NotSupportedException(); }
+    }
+
+    public class MemoryRelationshipClassFactoryClass : MemoryRelationshipClassFactory { }
+}
+
+namespace ESRI.ArcGIS.Geodatabase
+{
+    // The base of the stand-in's workspace factories: what a factory does not support fails.
+    public class WorkspaceFactory : IWorkspaceFactory
+    {
+        public virtual IWorkspace Open(IPropertySet connectionProperties, int hWnd) { return OpenFromFile(connectionProperties.GetProperty("DATABASE").ToString(), hWnd); }
+        public virtual IWorkspace OpenFromFile(string fileName, int hWnd) { throw new NotSupportedException("Workspace type not supported: " + fileName); }
+        public virtual IWorkspaceName Create(string parentDirectory, string Name, IPropertySet connectionProperties, int hWnd) { throw new NotSupportedException(); }
+        public virtual bool IsWorkspace(string fileName) { return false; }
+    }
+
+    public interface IFeatureClass
+    {
+        int FeatureCount(IQueryFilter filter);
+        IFeatureDataset FeatureDataset { get; }
+        IFields Fields { get; }
+        IFeatureCursor Search(IQueryFilter filter, bool recycling);
+        esriGeometryType ShapeType { get; }
+    }
+
+    public interface IFeatureDataset : IDataset { }
+
+    public interface IFeatureClassName
+    {
+        IDatasetName FeatureDatasetName { get; set; }
+    }
+
+    public interface ISelectionSet { int Count { get; } }
+
+    public interface IGeometryDef { ISpatialReference SpatialReference { get; } }
+}
+
+namespace ESRI.ArcGIS.Carto
+{
+    public enum esriSelectionResultEnum { esriSelectionResultNew = 0, esriSelectionResultAdd = 1 }
+    public interface IIdentify { }
+    public interface IGeoFeatureLayer : IFeatureLayer { IFeatureClass DisplayFeatureClass { get; } }
+    public interface IFeatureSelection
+    {
+        ISelectionSet SelectionSet { get; }
+        void SelectFeatures(IQueryFilter filter, esriSelectionResultEnum method, bool justOne);
+    }
+    public interface IDisplayTable { ITable DisplayTable { get; } }
+    public interface IDisplayRelationshipClass
+    {
+        IRelationshipClass RelationshipClass { get; }
+        void DisplayRelationshipClass(IRelationshipClass relClass, esriJoinType joinType);
+    }
+
+    public class FeatureLayer : IGeoFeatureLayer
+    {
+        public string Name { get; set; }
+        public bool Visible { get; set; } = true;
+        public IFeatureClass FeatureClass { get; set; }
+        public IFeatureClass DisplayFeatureClass { get { return FeatureClass; } }
+    }
+
+    public class FeatureLayerClass : FeatureLayer { }
+}
+
+namespace ESRI.ArcGIS.DataSourcesFile
+{
+    // The item types of INFO tables, under each spelling that the code uses.
+    public enum esriArcInfoItemType
+    {
+        esriItemTypeCharacter = 2, esriItemTypeInteger = 5, esriItemTypeNumber = 6, esriItemTypeFloat = 7, esriItemTypeBinary = 8,
+        esriArcInfoItemTypeCharacter = 2, esriArcInfoItemTypeInteger = 5, esriArcInfoItemTypeNumber = 6, esriArcInfoItemTypeFloat = 7,
+        esriAICharacter = 2, esriAIInteger = 5, esriAINumber = 6, esriAIFloat = 7, esriAIBinary = 8,
+        esriAIICharacter = 2, esriAIIInteger = 5, esriAIINumber = 6, esriAIIFloat = 7
+    }
+
+    public interface IArcInfoItem
+    {
+        string Name { get; }
+        esriArcInfoItemType Type { get; }
+        int Width { get; }
+    }
+
+    public interface IArcInfoItemEdit
+    {
+        string Name { get; set; }
+        esriArcInfoItemType Type { get; set; }
+        int Width { get; set; }
+        int OutputWidth { get; set; }
+        int NumberDecimals { get; set; }
+    }
+
+    public interface IArcInfoTable { void AddItem(IArcInfoItem item, string startItem); }
+    public interface IArcInfoWorkspace { }
+
+    public class ArcInfoItem : IArcInfoItem, IArcInfoItemEdit
+    {
+        public string Name { get; set; }
+        public esriArcInfoItemType Type { get; set; }
+        public int Width { get; set; }
+        public int OutputWidth { get; set; }
+        public int NumberDecimals { get; set; }
+    }
+
+    public class ArcInfoItemClass : ArcInfoItem { }
+    public class ArcInfoWorkspaceFactory : WorkspaceFactory { }
+    public class ArcInfoWorkspaceFactoryClass : ArcInfoWorkspaceFactory { }
+    public class ShapefileWorkspaceFactory : WorkspaceFactory { }
+    public class ShapefileWorkspaceFactoryClass : ShapefileWorkspaceFactory { }
+}
+
+namespace ESRI.ArcGIS.DataSourcesGDB
+{
+    public class AccessWorkspaceFactory : WorkspaceFactory { }
+    public class AccessWorkspaceFactoryClass : AccessWorkspaceFactory { }
+}
+
+namespace ESRI.ArcGIS.DataSourcesOleDB
+{
+    public class OLEDBWorkspaceFactory : WorkspaceFactory { }
+    public class OLEDBWorkspaceFactoryClass : OLEDBWorkspaceFactory { }
+}
+
+namespace ESRI.ArcGIS.DataSourcesRaster
+{
+    public interface IRasterWorkspace2 : IRasterWorkspace
+    {
+        IRasterDataset CreateRasterDataset(string name, string format, IPoint origin, int columns, int rows, double cellSizeX,
+            double cellSizeY, int numBands, rstPixelType pixelType, ISpatialReference spatialReference, bool permanent);
+    }
+    public interface IRasterGeometryProc
+    {
+        IRaster Merge(string name, IWorkspace workspace, string format, double cellSize, ISpatialReference spatialReference, IRaster raster);
+    }
+    public class RasterGeometryProc : IRasterGeometryProc
+    {
+        public IRaster Merge(string name, IWorkspace workspace, string format, double cellSize, ISpatialReference spatialReference, IRaster raster) { throw new NotSupportedException(); }
+    }
+    public class RasterGeometryProcClass : RasterGeometryProc { }
+    public class Raster { }
+    public class RasterClass : Raster { }
+    public class RasterDataset : IRasterDataset
+    {
+        public bool CanCopy() { return false; }
+        public IDataset Copy(string copyName, IWorkspace copyWorkspace) { throw new NotSupportedException(); }
+        public IRaster CreateDefaultRaster() { throw new NotSupportedException(); }
+    }
+    public class RasterDatasetClass : RasterDataset { }
+}
+
+namespace ESRI.ArcGIS.GeoAnalyst
+{
+    public interface IRemap { }
+    public interface INumberRemap { void MapValue(double from, int to); }
+    public interface IReclassOp { IGeoDataset ReclassByRemap(IGeoDataset input, IRemap remap, bool noDataToMissing); }
+    public interface IRasterDescriptor { void Create(IRaster raster, IQueryFilter filter, string field); }
+    public interface IRasterImportOp
+    {
+        IRasterDataset ImportFromASCII(string fileName, IWorkspace workspace, string name, string format, bool isInteger);
+    }
+    public interface IFeatureClassDescriptor { void Create(IFeatureClass featureClass, IQueryFilter filter, string field); }
+
+    public class NumberRemapClass : INumberRemap, IRemap
+    {
+        public void MapValue(double from, int to) { throw new NotSupportedException(); }
+    }
+
+    public class RasterReclassOpClass : RasterAnalysis, IReclassOp
+    {
+        public IGeoDataset ReclassByRemap(IGeoDataset input, IRemap remap, bool noDataToMissing) { throw new NotSupportedException(); }
+    }
+
+    public class RasterDescriptorClass : IRasterDescriptor
+    {
+        public void Create(IRaster raster, IQueryFilter filter, string field) { throw new NotSupportedException(); }
+    }
+
+    public class FeatureClassDescriptor : IFeatureClassDescriptor
+    {
+        public void Create(IFeatureClass featureClass, IQueryFilter filter, string field) { throw new NotSupportedException(); }
+    }
+
+    public class FeatureClassDescriptorClass : FeatureClassDescriptor { }
+}
+
+namespace ESRI.ArcGIS.Display
+{
+    public interface IRandomColorRamp : IColorRamp { int Seed { get; set; } }
+    // Colours drawn from a generator seeded with Seed.
+    public class RandomColorRamp : IRandomColorRamp
+    {
+        private IColor[] m_Colors = new IColor[0];
+        public string Name { get; set; }
+        public int Size { get; set; }
+        public int Seed { get; set; }
+        public void CreateRamp(out bool ok)
+        {
+            Random r = new Random(Seed);
+            m_Colors = new IColor[Math.Max(Size, 0)];
+            for (int i = 0; i < m_Colors.Length; i++) m_Colors[i] = new RgbColor { RGB = r.Next(0x1000000) };
+            ok = Size > 0;
+        }
+        public IColor get_Color(int index) { return m_Colors[index]; }
+    }
+}
+
+namespace ESRI.ArcGIS.Utility.CATIDs
+{
+    // Component category registration of ArcMap's command bars: there is no registry here.
+    public static class MxCommandBars
+    {
+        public static void Register(string regKey) { }
+        public static void Unregister(string regKey) { }
+    }
+}

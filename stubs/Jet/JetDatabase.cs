@@ -1,0 +1,69 @@
+// Stand-in for the Microsoft Jet database engine (Access .mdb files), which is not on these
+// machines: an .mdb file here is a SQLite database, opened through Mono.Data.Sqlite.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace Jet
+{
+    public static class JetDatabase
+    {
+        // Windows paths as the code writes them (backslashes, drive letters kept under MONO_IOMAP).
+        public static string LocalPath(string path)
+        {
+            return Path.GetFullPath(path.Trim().Trim('"', '\'').Replace('\\', '/'));
+        }
+
+        // "Data Source=<file>" (OLE DB), "Dbq=<file>" (ODBC) or a bare file name.
+        public static string PathFromConnectionString(string connectionString)
+        {
+            Match m = Regex.Match(connectionString, @"(?:Data Source|Dbq|Database)\s*=\s*([^;]+)", RegexOptions.IgnoreCase);
+            return LocalPath(m.Success ? m.Groups[1].Value : connectionString);
+        }
+
+        public static void Create(string path)
+        {
+            path = LocalPath(path);
+            if (File.Exists(path))
+                throw new IOException("Database already exists.");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (SqliteConnection c = Open(path)) { }
+        }
+
+        public static SqliteConnection Open(string path)
+        {
+            SqliteConnection c = new SqliteConnection("Data Source=" + LocalPath(path) + ";Version=3;");
+            c.Open();
+            JetFunctions.Register(c);
+            return c;
+        }
+
+        // kind: "table" or "view"; names in the order they were created.
+        public static List<string> TableNames(string path, string kind)
+        {
+            List<string> names = new List<string>();
+            using (SqliteConnection c = Open(path))
+            using (SqliteCommand cmd = new SqliteCommand("SELECT name FROM sqlite_master WHERE type = @kind AND name NOT LIKE 'sqlite_%' ORDER BY rowid", c))
+            {
+                cmd.Parameters.AddWithValue("@kind", kind);
+                using (SqliteDataReader r = cmd.ExecuteReader())
+                    while (r.Read()) names.Add(r.GetString(0));
+            }
+            return names;
+        }
+
+        public static int Execute(string path, string jetSql)
+        {
+            using (SqliteConnection c = Open(path))
+                return Execute(c, path, jetSql);
+        }
+
+        public static int Execute(SqliteConnection c, string path, string jetSql)
+        {
+            using (SqliteCommand cmd = new SqliteCommand(JetSql.Translate(jetSql, c), c))
+                return cmd.ExecuteNonQuery();
+        }
+    }
+}

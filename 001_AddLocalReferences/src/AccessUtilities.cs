@@ -68,6 +68,49 @@ namespace AddLocalReferences {
         }
         public void OpenAccessConnection(string fullPath, int n) {
         }
+        /// <summary>
+        /// Starts Access if it is not running, closes a database opened before and opens this one.
+        /// </summary>
+        public void OpenAccessDb(string fullPath) {
+            CloseAccessDb();
+            if (m_Access == null) {
+                m_Access = new Microsoft.Office.Interop.Access.ApplicationClass();
+                m_Access.Visible = false;
+            }
+            m_Access.OpenCurrentDatabase(fullPath, false, "");
+            m_DbIsOpen = true;
+            m_CurrentDbFullPath = fullPath;
+            AccessVersion = m_Access.Version;
+        }
+        /// <summary>
+        /// Closes the open database, if any; nothing happens when none is open.
+        /// </summary>
+        public void CloseAccessDb() {
+            if (m_Access != null && m_DbIsOpen) {
+                m_Access.CloseCurrentDatabase();
+            }
+            if (m_Connection.State != System.Data.ConnectionState.Closed) {
+                m_Connection.Close();
+            }
+            m_DbIsOpen = false;
+        }
+        /// <summary>
+        /// Ends the Access session without saving; nothing happens when Access is not running.
+        /// </summary>
+        public void ExitAccess() {
+            if (m_Access == null) {
+                return;
+            }
+            m_Access.Quit(AcQuitOption.acQuitSaveNone);
+            m_Access = null;
+        }
+        /// <summary>
+        /// Copies a table of the open database into another database under the same name.
+        /// </summary>
+        public void ExportTable(string tableName, string targetDbFullPath) {
+            m_Access.DoCmd.TransferDatabase(AcDataTransferType.acExport, "Microsoft Access", targetDbFullPath,
+                AcObjectType.acTable, tableName, tableName, false, false);
+        }
         public string AccessVersion {
             get {
                 System.String K0 = default(System.String);

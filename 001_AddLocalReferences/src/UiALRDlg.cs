@@ -24,7 +24,24 @@ private System.ComponentModel.Container components = null;
 
 public DefaultTraceListener tlDefault;
 
-private unsafe IApplication* m_pApp = null;
+private ESRI.ArcGIS.Framework.IApplication m_pApp = null;
+
+public UiALRDlg()
+{
+  InitializeComponent();
+}
+
+public UiALRDlg(ESRI.ArcGIS.Framework.IApplication app) : this()
+{
+  m_pApp = app;
+  _assembly = Assembly.GetExecutingAssembly();
+  mOpenFolder = _assembly.GetManifestResourceStream("AddLocalReferences.OpenFolder.bmp");
+  if (mOpenFolder != null)
+  {
+    mOpenFolderIcon = Image.FromStream(mOpenFolder);
+    btnImportFromDb.Image = mOpenFolderIcon;
+  }
+}
 
 protected override void Dispose(bool disposing) 
 {
@@ -288,6 +305,41 @@ private void cmbImportTable_SelectedIndexChanged(object sender, EventArgs e)
 
 private void cmbImportTable_TextChanged(object sender, EventArgs e)
 { 
+}
+
+/// <summary>
+/// The reference condition database: <install root>\Reference Conditions Database\refcon.mdb,
+/// the install root being the folder above bin.
+/// </summary>
+public static string ReferenceDatabasePath()
+{
+  string sLocation = Assembly.GetExecutingAssembly().Location;
+  int iIndex = sLocation.Replace('/', '\\').IndexOf(@"\bin");
+  return Path.GetFullPath(sLocation.Remove(iIndex) + @"\Reference Conditions Database\refcon.mdb");
+}
+
+private void btnOK_Click(object sender, EventArgs e)
+{
+  // Copies the chosen table into the reference condition database, where the FRCC tools list it.
+  if (m_AccessUtilities == null || ExportDbFullPath == null || ExportTableName == null || ExportTableName == "")
+  {
+    MessageBox.Show("Select an Access database and the table to import.", "Import Local Reference Data",
+      MessageBoxButtons.OK, MessageBoxIcon.Error);
+    return;
+  }
+  try
+  {
+    m_AccessUtilities.ExportTable(ExportTableName, ReferenceDatabasePath());
+  }
+  catch (Exception ex)
+  {
+    MessageBox.Show(ex.Message, "Import Local Reference Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
+    return;
+  }
+  m_AccessUtilities.CloseAccessDb();
+  m_AccessUtilities.ExitAccess();
+  this.DialogResult = DialogResult.OK;
+  this.Close();
 }
 
 private void btnCancel_Click(object sender, EventArgs e)

@@ -54,6 +54,35 @@ namespace Jet
             return names;
         }
 
+        // Copies a table, its columns and rows, into another database, replacing a table of the
+        // target name.
+        public static void CopyTable(string sourcePath, string table, string targetPath, string newName)
+        {
+            using (SqliteConnection c = Open(targetPath))
+            {
+                using (SqliteCommand attach = new SqliteCommand("ATTACH DATABASE @src AS src", c))
+                {
+                    attach.Parameters.AddWithValue("@src", LocalPath(sourcePath));
+                    attach.ExecuteNonQuery();
+                }
+                string sql = null;
+                using (SqliteCommand cmd = new SqliteCommand("SELECT sql FROM src.sqlite_master WHERE type = 'table' AND name = @name COLLATE NOCASE", c))
+                {
+                    cmd.Parameters.AddWithValue("@name", table);
+                    sql = cmd.ExecuteScalar() as string;
+                }
+                if (sql == null) throw new ArgumentException("The table '" + table + "' does not exist.");
+                using (SqliteTransaction t = c.BeginTransaction())
+                {
+                    new SqliteCommand("DROP TABLE IF EXISTS main.[" + newName + "]", c, t).ExecuteNonQuery();
+                    int open = sql.IndexOf('(');
+                    new SqliteCommand("CREATE TABLE main.[" + newName + "] " + sql.Substring(open), c, t).ExecuteNonQuery();
+                    new SqliteCommand("INSERT INTO main.[" + newName + "] SELECT * FROM src.[" + table + "]", c, t).ExecuteNonQuery();
+                    t.Commit();
+                }
+            }
+        }
+
         public static int Execute(string path, string jetSql)
         {
             using (SqliteConnection c = Open(path))

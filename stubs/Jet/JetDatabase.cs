@@ -34,9 +34,9 @@ namespace Jet
 
         public static SqliteConnection Open(string path)
         {
+            JetFunctions.Register();
             SqliteConnection c = new SqliteConnection("Data Source=" + LocalPath(path) + ";Version=3;");
             c.Open();
-            JetFunctions.Register(c);
             return c;
         }
 
@@ -91,8 +91,7 @@ namespace Jet
 
         public static int Execute(SqliteConnection c, string path, string jetSql)
         {
-            using (SqliteCommand cmd = new SqliteCommand(JetSql.Translate(jetSql, c), c))
-                return cmd.ExecuteNonQuery();
+            return JetSql.Execute(jetSql, c);
         }
     }
 }

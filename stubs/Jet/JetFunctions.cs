@@ -9,13 +9,14 @@ namespace Jet
     {
         private static bool s_Registered;
 
-        public static void Register(SqliteConnection c)
+        public static void Register()
         {
             if (s_Registered) return;
             SqliteFunction.RegisterFunction(typeof(IIf2));
             SqliteFunction.RegisterFunction(typeof(IIf3));
             SqliteFunction.RegisterFunction(typeof(JetRound1));
             SqliteFunction.RegisterFunction(typeof(JetRound2));
+            SqliteFunction.RegisterFunction(typeof(JetSum));
             s_Registered = true;
         }
 
@@ -45,6 +46,19 @@ namespace Jet
     public class IIf3 : SqliteFunction
     {
         public override object Invoke(object[] args) { return JetFunctions.IsTrue(args[0]) ? args[1] : args[2]; }
+    }
+
+    // Sum ignores Null and gives a Double; over no values it gives Null.
+    [SqliteFunction(Name = "JETSUM", Arguments = 1, FuncType = FunctionType.Aggregate)]
+    public class JetSum : SqliteFunction
+    {
+        public override void Step(object[] args, int stepNumber, ref object contextData)
+        {
+            if (args[0] == null || args[0] is DBNull) return;
+            contextData = (contextData == null ? 0.0 : (double)contextData) + Convert.ToDouble(args[0]);
+        }
+
+        public override object Final(object contextData) { return contextData ?? DBNull.Value; }
     }
 
     [SqliteFunction(Name = "JETROUND", Arguments = 1, FuncType = FunctionType.Scalar)]

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace FRCC.Tests
+{
+    // Reaches a dialog's controls and handlers as a user would through them, and answers the
+    // message boxes that the code shows, recording their text.
+    public sealed class Ui : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        private readonly Timer m_Timer = new Timer { Interval = 50 };
+
+        public Ui()
+        {
+            m_Timer.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                    if (f.GetType().Name.Contains("MessageBox"))
+                    {
+                        Messages.Add(f.Text + ": " + Text(f));
+                        f.Close();
+                    }
+            };
+            m_Timer.Start();
+        }
+
+        private static string Text(Control c)
+        {
+            string s = c is Label ? c.Text : "";
+            foreach (Control child in c.Controls) s += Text(child);
+            FieldInfo msg = c.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return msg != null ? msg.GetValue(c) as string : s;
+        }
+
+        public static T Get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        public static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        public void Dispose() { m_Timer.Stop(); m_Timer.Dispose(); }
+    }
+
+    static class FormsExtensions
+    {
+        public static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms) yield return f;
+        }
+    }
+}

@@ -231,7 +231,7 @@ namespace FRCCTool
 					pMxDoc.ActiveView.Refresh();
 					// Only the last deleted layer is released here. The collection afterwards lets
 					// COM let go of the dataset so its files can later be removed from disk.
-					Marshal.ReleaseComObject(pLayer);  
+					if (Marshal.IsComObject(pLayer)) Marshal.ReleaseComObject(pLayer);  
 					pLayer = null;
 					pMap = null;
 					pMxDoc = null;   

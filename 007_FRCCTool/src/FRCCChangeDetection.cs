@@ -583,7 +583,7 @@ namespace FRCCTool
         m_pMxDoc.ActiveView.Refresh();
 
         m_pUtil.makePermanentGrid(m_pCombineLayer.Raster, m_sGeodatabasePath, m_sGeodatabaseName);
-        System.Runtime.InteropServices.Marshal.ReleaseComObject(m_pCombineLayer);
+        if (System.Runtime.InteropServices.Marshal.IsComObject(m_pCombineLayer)) System.Runtime.InteropServices.Marshal.ReleaseComObject(m_pCombineLayer);
         m_pCombineLayer = null;
         pMap = null;
         System.GC.Collect();

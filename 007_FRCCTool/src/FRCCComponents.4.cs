@@ -643,8 +643,8 @@ namespace FRCCTool
             sbBuilder.Append(") / ");
             sbBuilder.Append(m_sHFR);
             sbBuilder.Append(".CFRPercent");
-            sbBuilder.Append(")*100");
-            sbBuilder.Append(")), 2) AS ");
+            sbBuilder.Append(")*100, 2");
+            sbBuilder.Append("))) AS ");
             sbBuilder.Append(m_sDifferenceColumn);
             sbBuilder.Append(" INTO ");
             sbBuilder.Append(m_sDifference);

@@ -789,7 +789,7 @@ namespace FRCCTool
 				m_pMxDoc.ActiveView.Refresh();
 				
 				m_pUtil.makePermanentGrid(m_pCombineLayer.Raster, m_sGeodatabasePath, m_sGeodatabaseName);
-				Marshal.ReleaseComObject(m_pCombineLayer);
+				if (Marshal.IsComObject(m_pCombineLayer)) Marshal.ReleaseComObject(m_pCombineLayer);
 				m_pCombineLayer = null;
 				pMap = null;
 				GC.Collect();

@@ -100,7 +100,7 @@ namespace FRCCTool
                 orng.GetType().InvokeMember("Value", System.Reflection.BindingFlags.SetProperty, null, orng, values);
                 
                 orng.EntireColumn.AutoFit();
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
 
                 // Jet 4.0 is a 32-bit-only provider, so this connection opens only when the
                 // process runs as 32-bit.
@@ -273,7 +273,7 @@ namespace FRCCTool
                             
                             }
                             
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                             orng = (Excel.Range)worksheet.get_Range("A" + nLoc, "J" + nLoc);
                             
                            
@@ -335,7 +335,7 @@ namespace FRCCTool
                         if (j > 0 && j < 5)
                             mukey = strStCl;
                         
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                         orng = (Excel.Range)worksheet.get_Range("A" + nLoc, "J" + nLoc);
                     }
 
@@ -367,7 +367,7 @@ namespace FRCCTool
                         j = ((j + 1) % nSize);
                         if (j == 0)
                             offset = true;
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                         refValues = new object[values.Length];
                         values.CopyTo(refValues, 0);
                         mukey = strStCl;
@@ -423,7 +423,7 @@ namespace FRCCTool
                 
                     nLoc += 1;
                     j = ((j + 1) % nSize);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                     orng = (Excel.Range)worksheet.get_Range("A" + nLoc, "J" + nLoc);
                 }
                  
@@ -431,7 +431,7 @@ namespace FRCCTool
                 // the number of COM calls low.
                 orng = (Excel.Range)worksheet.get_Range("A1", "J" + nLoc);
                 orng.EntireColumn.AutoFit();
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                 
                 //Sheet 2 Landscape level 2
                 if (m_pRS2Layer != null)
@@ -450,14 +450,14 @@ namespace FRCCTool
 
                     worksheet.Name = "LL2Report";
                     orng = (Excel.Range)worksheet.get_Range("A1","j1");
-                    // This header has nine titles. The flag column J gets no title on this sheet.
-                    object[] XLHeaders2 = { "Landscape", "BpS", "S Class", "BpS Count", "Ref Cond (%)", "Ref Count", "Current Count", "Current Count - Ref Count", "Acre Conversion" };
+                    // As on LL1Report, the flag column J gets an empty title.
+                    object[] XLHeaders2 = { "Landscape", "BpS", "S Class", "BpS Count", "Ref Cond (%)", "Ref Count", "Current Count", "Current Count - Ref Count", "Acre Conversion", "" };
                     values = new object[] { XLHeaders2 };
 
                     orng.GetType().InvokeMember("Value", System.Reflection.BindingFlags.SetProperty, null, orng, values);
 
                     orng.EntireColumn.AutoFit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                    
                     oleCmd = oleConn.CreateCommand();
                     strSQL = "SELECT * FROM [" + m_sRS2Report.Replace("]", "]]") + "]";
@@ -582,7 +582,7 @@ namespace FRCCTool
                                 
                                 }
                                 
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                                 orng = (Excel.Range)worksheet.get_Range("A" + nLoc, "J" + nLoc);
 
 
@@ -638,7 +638,7 @@ namespace FRCCTool
                             if (j > 0 && j < 5)
                                 mukey = strStCl;
 
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                             orng = (Excel.Range)worksheet.get_Range("A" + nLoc, "J" + nLoc);
                         }
                         
@@ -662,7 +662,7 @@ namespace FRCCTool
                             j = ((j + 1) % nSize);
                             if (j == 0)
                                 offset = true;
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                             refValues = new object[values.Length];
                             values.CopyTo(refValues, 0);
                             mukey = strStCl;
@@ -713,13 +713,13 @@ namespace FRCCTool
 
                         nLoc += 1;
                         j = ((j + 1) % nSize);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                         orng = (Excel.Range)worksheet.get_Range("A" + nLoc, "J" + nLoc);
                     }
 
                     orng = (Excel.Range)worksheet.get_Range("A1", "J" + nLoc);
                     orng.EntireColumn.AutoFit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                 }
 
                
@@ -742,7 +742,7 @@ namespace FRCCTool
                     orng.GetType().InvokeMember("Value", System.Reflection.BindingFlags.SetProperty, null, orng, values);
 
                     orng.EntireColumn.AutoFit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
 
                     oleCmd = oleConn.CreateCommand();
                     strSQL = "SELECT * FROM [" + m_sRS3Report.Replace("]", "]]") + "]";
@@ -863,7 +863,7 @@ namespace FRCCTool
 
                                 }
 
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                                 orng = (Excel.Range)worksheet.get_Range("A" + nLoc, "J" + nLoc);
 
 
@@ -919,7 +919,7 @@ namespace FRCCTool
                             if (j > 0 && j < 5)
                                 mukey = strStCl;
 
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                             orng = (Excel.Range)worksheet.get_Range("A" + nLoc, "J" + nLoc);
                         }
 
@@ -943,7 +943,7 @@ namespace FRCCTool
                             j = ((j + 1) % nSize);
                             if (j == 0)
                                 offset = true;
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                             refValues = new object[values.Length];
                             values.CopyTo(refValues, 0);
                             mukey = strStCl;
@@ -994,13 +994,13 @@ namespace FRCCTool
 
                         nLoc += 1;
                         j = ((j + 1) % nSize);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
                         orng = (Excel.Range)worksheet.get_Range("A" + nLoc, "J" + nLoc);
                     }
 
                     orng = (Excel.Range)worksheet.get_Range("A1", "J" + nLoc);
                     orng.EntireColumn.AutoFit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(orng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(orng);
 
 
                 }
@@ -1011,11 +1011,11 @@ namespace FRCCTool
 
                 //Release all objects. Can't just get away with that anymore. Didn't release these thanks for so long
                 //leave loop of mystery alone.......
-                while (System.Runtime.InteropServices.Marshal.ReleaseComObject(orng) > 0) ;
+                while (System.Runtime.InteropServices.Marshal.IsComObject(orng) && System.Runtime.InteropServices.Marshal.ReleaseComObject(orng) > 0) ;
                 orng = null;
-                while (System.Runtime.InteropServices.Marshal.ReleaseComObject(pxlSheets) > 0) ;
+                while (System.Runtime.InteropServices.Marshal.IsComObject(pxlSheets) && System.Runtime.InteropServices.Marshal.ReleaseComObject(pxlSheets) > 0) ;
                 pxlSheets = null;
-                while (System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet) > 0) ;
+                while (System.Runtime.InteropServices.Marshal.IsComObject(worksheet) && System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet) > 0) ;
                 worksheet = null;
 
                 //Save the excel Sheet.....
@@ -1028,11 +1028,11 @@ namespace FRCCTool
                 // The workbook has just been saved, so it is closed without saving again and
                 // without prompting.
                 book.Close(false, Type.Missing, Type.Missing);
-                while (System.Runtime.InteropServices.Marshal.ReleaseComObject(book) > 0) ;
+                while (System.Runtime.InteropServices.Marshal.IsComObject(book) && System.Runtime.InteropServices.Marshal.ReleaseComObject(book) > 0) ;
                 book = null;
 
                 pxlBooks.Close();
-                while (System.Runtime.InteropServices.Marshal.ReleaseComObject(pxlBooks) > 0) ;
+                while (System.Runtime.InteropServices.Marshal.IsComObject(pxlBooks) && System.Runtime.InteropServices.Marshal.ReleaseComObject(pxlBooks) > 0) ;
                 pxlBooks = null;
                 // Quit is called on the application only after every workbook and sheet reference
                 // has been released.
@@ -1040,7 +1040,7 @@ namespace FRCCTool
 
                 //Good ol' 64-bit PC released the Excel Sheet when it got to be too much
                 pxlApp.Application.Quit();
-                while (System.Runtime.InteropServices.Marshal.ReleaseComObject(pxlApp) > 0) ;
+                while (System.Runtime.InteropServices.Marshal.IsComObject(pxlApp) && System.Runtime.InteropServices.Marshal.ReleaseComObject(pxlApp) > 0) ;
                 pxlApp = null;
 
                 //Make sure the dirty work is done. This part was suggestion from:

@@ -897,12 +897,12 @@ namespace FRCCTool
                 xtw.WriteElementString("GeodatabasePath", this.txtPath.Text);
                 xtw.WriteElementString("GeodatabaseName", this.txtFileName.Text);
                 // Check box states are written as "True" or "False".
-                xtw.WriteElementString("Stand Level Fire Regime Condition Class", this.chkStdCC.Checked.ToString());
-                xtw.WriteElementString("Succession Class Relative Amount", this.chkRelAmt.Checked.ToString());
-                xtw.WriteElementString("Succession Class Percent Difference", this.chkPctDiff.Checked.ToString());
-                xtw.WriteElementString("Landscape Level FRCC Departure", this.chkLandDep.Checked.ToString());
-                xtw.WriteElementString("Stratum Fire Regime Condition Clas", this.chkCondCls.Checked.ToString());
-                xtw.WriteElementString("Stratum FRCC Departure", this.chkDepart.Checked.ToString());
+                xtw.WriteElementString("StdCC", this.chkStdCC.Checked.ToString());
+                xtw.WriteElementString("RelAmt", this.chkRelAmt.Checked.ToString());
+                xtw.WriteElementString("PctDiff", this.chkPctDiff.Checked.ToString());
+                xtw.WriteElementString("LandDep", this.chkLandDep.Checked.ToString());
+                xtw.WriteElementString("CondCls", this.chkCondCls.Checked.ToString());
+                xtw.WriteElementString("Depart", this.chkDepart.Checked.ToString());
                 xtw.WriteEndElement();
                 xtw.Flush();
                 xtw.Close();
@@ -999,7 +999,7 @@ namespace FRCCTool
                 // The path group captures the folder of the executing assembly, for example
                 // "C:\Tools\FRCC\" from "C:\Tools\FRCC\FRCCTool.dll". This folder is handed to
                 // DataEditor.
-                Regex re = new Regex(@"(?<path>[A-Za-z]:([\w- ]*\\)+)(?<filename>[\w.-]+)", RegexOptions.Compiled);
+                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([\w- ]*[\\/])+)(?<filename>[\w.-]+)", RegexOptions.Compiled);
                 tmpPath = re.Match(System.Reflection.Assembly.GetExecutingAssembly().Location).Result("${path}");
             }
             catch (Exception ex)
@@ -1054,7 +1054,7 @@ namespace FRCCTool
                 // extension is dropped. For example, "D:\Maps\run1.txt" gives filename "run1" and
                 // path "D:\Maps\". The path group ends with a backslash, which the line after next
                 // strips.
-                Regex re = new Regex(@"(?<path>[A-Za-z]:([\w- ]*\\)+)(?<filename>[\w-]+)", RegexOptions.Compiled);
+                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([\w- ]*[\\/])+)(?<filename>[\w-]+)", RegexOptions.Compiled);
                 txtFileName.Text = re.Match(saveFileDialog1.FileName).Result("${filename}");
                 txtPath.Text = re.Match(saveFileDialog1.FileName).Result("${path}");
                 txtPath.Text = this.txtPath.Text.Substring(0, this.txtPath.Text.Length - 1);

@@ -134,8 +134,16 @@ namespace ESRI.ArcGIS.Carto
         public void RemoveTable(ITable table) { Tables.RemoveAll(t => t.Table == table); }
     }
 
-    public class StandaloneTable : IStandaloneTable
+    // A table in the map; it is also the table it holds.
+    public class StandaloneTable : IStandaloneTable, ITable
     {
+        public IFields Fields { get { return Table.Fields; } }
+        public int FindField(string name) { return Table.FindField(name); }
+        public int RowCount(IQueryFilter filter) { return Table.RowCount(filter); }
+        public IRow GetRow(int id) { return Table.GetRow(id); }
+        public ICursor Search(IQueryFilter filter, bool recycling) { return Table.Search(filter, recycling); }
+        public ICursor Update(IQueryFilter filter, bool recycling) { return Table.Update(filter, recycling); }
+
         private string m_Name;
         public ITable Table { get; set; }
         public string Name

@@ -116,4 +116,44 @@ namespace ESRI.ArcGIS.GeoAnalyst
     }
 
     public class RasterModelClass : RasterModel { }
+
+    public interface IRemap { }
+    public interface INumberRemap { void MapValue(double from, int to); }
+    public interface IReclassOp { IGeoDataset ReclassByRemap(IGeoDataset input, IRemap remap, bool noDataToMissing); }
+    public interface IRasterDescriptor { void Create(IRaster raster, IQueryFilter filter, string field); }
+
+    public class NumberRemapClass : INumberRemap, IRemap
+    {
+        public readonly Dictionary<double, int> Map = new Dictionary<double, int>();
+        public void MapValue(double from, int to) { Map[from] = to; }
+    }
+
+    // A raster with the field whose values an operator reads; here always the cell values.
+    public class RasterDescriptorClass : IRasterDescriptor, IGeoDataset
+    {
+        public Grid Grid;
+        public string Field;
+        public void Create(IRaster raster, IQueryFilter filter, string field) { Grid = (Grid)raster; Field = field; }
+        public IEnvelope Extent { get { return Grid.Extent; } }
+        public ISpatialReference SpatialReference { get { return Grid.SpatialReference; } }
+    }
+
+    // Reclassification by a table of values: a value missing from the table keeps its value, or
+    // becomes NoData when noDataToMissing is true.
+    public class RasterReclassOpClass : RasterAnalysis, IReclassOp
+    {
+        public IGeoDataset ReclassByRemap(IGeoDataset input, IRemap remap, bool noDataToMissing)
+        {
+            Grid g = input is RasterDescriptorClass ? ((RasterDescriptorClass)input).Grid : (Grid)input;
+            Dictionary<double, int> map = ((NumberRemapClass)remap).Map;
+            Grid result = new Grid("reclass") { Columns = g.Columns, Rows = g.Rows, XLL = g.XLL, YLL = g.YLL, CellSize = g.CellSize, NoData = g.NoData, SpatialReference = g.SpatialReference };
+            result.Cells = g.Cells.Select(c =>
+            {
+                int to;
+                if (c == g.NoData) return g.NoData;
+                return map.TryGetValue(c, out to) ? to : noDataToMissing ? g.NoData : c;
+            }).ToArray();
+            return result;
+        }
+    }
 }

@@ -7,7 +7,7 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
     public interface Calculator { }
     public interface CalculatorCallback { }
     public interface CalculatorUI { }
-    [ComImport, Guid("4147A361-EFC4-11D3-A0A4-00C04F6BC626"), CoClass(typeof(ExportOperationClass))]
+    [ComImport, Guid("4147A361-EFC4-11D3-A0A4-00C04F6BC626"), CoClass(typeof(ExportOperationStandIn))]
     public interface ExportOperation : IExportOperation { }
     public interface GNWeightsPropPage { }
     public interface ICalculatorUIJoinSettings { }

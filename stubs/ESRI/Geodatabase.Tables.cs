@@ -151,6 +151,7 @@ namespace ESRI.ArcGIS.Geodatabase
         internal Row(MemoryTable table, int oid, object[] values) { m_Table = table; OID = oid; m_Values = values; }
 
         public int OID { get; private set; }
+        internal long RowId;
         public IFields Fields { get { return m_Table.Fields; } }
         public object get_Value(int index) { return index < m_Values.Length ? m_Values[index] : DBNull.Value; }
         public void set_Value(int index, object value)
@@ -191,7 +192,7 @@ namespace ESRI.ArcGIS.Geodatabase
 
         public string Name { get; protected set; }
         public virtual IWorkspace Workspace { get { return null; } }
-        public virtual IName FullName { get { return new TableName { Name = Name }; } }
+        public virtual IName FullName { get { return new TableName { Name = Name, Table = this }; } }
         public virtual bool CanCopy() { return false; }
         public virtual IDataset Copy(string copyName, IWorkspace copyWorkspace) { throw new NotSupportedException("This table cannot be copied."); }
         public string BrowseName { get { return Name; } }
@@ -262,6 +263,7 @@ namespace ESRI.ArcGIS.Geodatabase
     // The name of a table: a table name in a workspace.
     public class TableName : IDatasetName, IName
     {
+        public MemoryTable Table;
         public string Name { get; set; }
         public IWorkspaceName WorkspaceName { get; set; }
         public object Open() { throw new NotSupportedException("Open the workspace and the table through IFeatureWorkspace."); }

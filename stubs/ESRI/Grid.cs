@@ -89,7 +89,7 @@ namespace ESRI.ArcGIS.Geodatabase
     public class DblPntClass : DblPnt { }
 
     // The attribute table of a GRID, saved to its vat.txt on every change.
-    public class GridTable : MemoryTable
+    public class GridTable : MemoryTable, ESRI.ArcGIS.DataSourcesFile.IArcInfoTable
     {
         private readonly Grid m_Grid;
 
@@ -99,6 +99,18 @@ namespace ESRI.ArcGIS.Geodatabase
 
         public new void AddField(IField field) { base.AddField(field); Save(); }
 
+        // Appends an item; INFO character items hold text, integer items whole numbers, and number
+        // and float items decimals.
+        public void AddItem(ESRI.ArcGIS.DataSourcesFile.IArcInfoItem item, string startItem)
+        {
+            esriFieldType type = item.Type == ESRI.ArcGIS.DataSourcesFile.esriArcInfoItemType.esriItemTypeCharacter ? esriFieldType.esriFieldTypeString
+                : item.Type == ESRI.ArcGIS.DataSourcesFile.esriArcInfoItemType.esriItemTypeInteger ? esriFieldType.esriFieldTypeInteger
+                : esriFieldType.esriFieldTypeDouble;
+            AddField(new Field(item.Name, type, item.Width));
+        }
+
+        public override IName FullName { get { return new TableName { Name = m_Grid.Name, Table = this, WorkspaceName = new WorkspaceName { PathName = m_Grid.Workspace.PathName } }; } }
+
         public void Save()
         {
             if (m_Grid.Folder == null) return;
@@ -107,6 +119,7 @@ namespace ESRI.ArcGIS.Geodatabase
             foreach (Row r in m_Rows)
                 sb.AppendLine(string.Join("\t", r.m_Values.Select(v => Convert.ToString(v, CultureInfo.InvariantCulture))));
             File.WriteAllText(Path.Combine(m_Grid.Folder, "vat.txt"), sb.ToString());
+            m_Grid.TableSaved();
         }
 
         internal void Load(string file)
@@ -141,6 +154,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public int[] Cells;
         public string Folder;
         private GridTable m_Table;
+        private DateTime m_TableTime;
 
         public Grid(string name) { Name = name; }
 
@@ -192,13 +206,15 @@ namespace ESRI.ArcGIS.Geodatabase
 
         public string FilePath { get { return Folder == null ? Name : Folder.Replace('/', '\\'); } }
 
-        // The VAT: read from vat.txt, or Value and Count made from the cells.
+        // The VAT: read from vat.txt, again when the file has changed since, or Value and Count
+        // made from the cells.
         public GridTable AttributeTableOf()
         {
-            if (m_Table != null) return m_Table;
-            m_Table = new GridTable(this);
             string vat = Folder == null ? null : Path.Combine(Folder, "vat.txt");
-            if (vat != null && File.Exists(vat)) m_Table.Load(vat);
+            bool saved = vat != null && File.Exists(vat);
+            if (m_Table != null && (!saved || File.GetLastWriteTimeUtc(vat) == m_TableTime)) return m_Table;
+            m_Table = new GridTable(this);
+            if (saved) { m_Table.Load(vat); m_TableTime = File.GetLastWriteTimeUtc(vat); }
             else
             {
                 m_Table.m_Fields.List.Add(new Field("Value", esriFieldType.esriFieldTypeInteger));
@@ -210,6 +226,8 @@ namespace ESRI.ArcGIS.Geodatabase
         }
 
         public void SetTable(GridTable table) { m_Table = table; }
+
+        internal void TableSaved() { m_TableTime = File.GetLastWriteTimeUtc(Path.Combine(Folder, "vat.txt")); }
 
         public ITable AttributeTable { get { return AttributeTableOf(); } }
         public void HasTable(out bool hasTable) { hasTable = true; }

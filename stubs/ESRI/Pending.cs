@@ -216,7 +216,6 @@ namespace ESRI.ArcGIS.DataSourcesFile
         int NumberDecimals { get; set; }
     }
 
-    public interface IArcInfoTable { void AddItem(IArcInfoItem item, string startItem); }
     public interface IArcInfoWorkspace { }
 
     public class ArcInfoItem : IArcInfoItem, IArcInfoItemEdit
@@ -229,17 +228,10 @@ namespace ESRI.ArcGIS.DataSourcesFile
     }
 
     public class ArcInfoItemClass : ArcInfoItem { }
-    public class ArcInfoWorkspaceFactory : WorkspaceFactory { }
-    public class ArcInfoWorkspaceFactoryClass : ArcInfoWorkspaceFactory { }
     public class ShapefileWorkspaceFactory : WorkspaceFactory { }
     public class ShapefileWorkspaceFactoryClass : ShapefileWorkspaceFactory { }
 }
 
-namespace ESRI.ArcGIS.DataSourcesGDB
-{
-    public class AccessWorkspaceFactory : WorkspaceFactory { }
-    public class AccessWorkspaceFactoryClass : AccessWorkspaceFactory { }
-}
 
 namespace ESRI.ArcGIS.DataSourcesOleDB
 {
@@ -276,30 +268,12 @@ namespace ESRI.ArcGIS.DataSourcesRaster
 
 namespace ESRI.ArcGIS.GeoAnalyst
 {
-    public interface IRemap { }
-    public interface INumberRemap { void MapValue(double from, int to); }
-    public interface IReclassOp { IGeoDataset ReclassByRemap(IGeoDataset input, IRemap remap, bool noDataToMissing); }
-    public interface IRasterDescriptor { void Create(IRaster raster, IQueryFilter filter, string field); }
     public interface IRasterImportOp
     {
         IRasterDataset ImportFromASCII(string fileName, IWorkspace workspace, string name, string format, bool isInteger);
     }
     public interface IFeatureClassDescriptor { void Create(IFeatureClass featureClass, IQueryFilter filter, string field); }
 
-    public class NumberRemapClass : INumberRemap, IRemap
-    {
-        public void MapValue(double from, int to) { throw new NotSupportedException(); }
-    }
-
-    public class RasterReclassOpClass : RasterAnalysis, IReclassOp
-    {
-        public IGeoDataset ReclassByRemap(IGeoDataset input, IRemap remap, bool noDataToMissing) { throw new NotSupportedException(); }
-    }
-
-    public class RasterDescriptorClass : IRasterDescriptor
-    {
-        public void Create(IRaster raster, IQueryFilter filter, string field) { throw new NotSupportedException(); }
-    }
 
     public class FeatureClassDescriptor : IFeatureClassDescriptor
     {

@@ -7,6 +7,10 @@ namespace FRCC.Tests
     {
         public static string BinFolder { get { return Path.GetDirectoryName(typeof(FRCCTool.FRCCCommand).Assembly.Location); } }
 
+        // C:\thispath.txt, which the FRCC dialog writes, lies in a C: folder under the working
+        // folder when MONO_IOMAP is set.
+        static TestData() { Directory.CreateDirectory("C:"); }
+
         public static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "frcc" + System.Guid.NewGuid().ToString("N").Substring(0, 8));
@@ -22,6 +26,17 @@ namespace FRCC.Tests
                 "\nxllcorner 0\nyllcorner 0\ncellsize 30\nNODATA_value -9999\n" + string.Join(" ", cells) + "\n");
             if (vat != null) File.WriteAllText(Path.Combine(path, "vat.txt"), vat);
             return path;
+        }
+    }
+}
+
+namespace FRCC.Tests
+{
+    static class MapExtensions
+    {
+        public static ESRI.ArcGIS.Carto.IMap FocusMap(this ESRI.ArcGIS.ArcMapUI.MxApplication app)
+        {
+            return ((ESRI.ArcGIS.ArcMapUI.IMxDocument)app.Document).FocusMap;
         }
     }
 }

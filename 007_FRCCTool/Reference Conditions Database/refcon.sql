@@ -4,7 +4,7 @@
 -- and the landscape level (Hierarchy) that the setting is assessed at. The rows are illustrative.
 CREATE TABLE WestUS (BpS_Model TEXT COLLATE NOCASE, BpS_Name TEXT COLLATE NOCASE, A REAL, B REAL, C REAL, D REAL, E REAL, U REAL, Hierarchy INTEGER);
 INSERT INTO WestUS VALUES ('10010', 'Rocky Mountain Aspen Forest and Woodland', 15, 25, 45, 10, 5, 0, 1);
-INSERT INTO WestUS VALUES ('10510', 'Southern Rocky Mountain Ponderosa Pine Woodland', 10, 10, 20, 50, 10, 0, 1);
+INSERT INTO WestUS VALUES ('10510', 'Southern Rocky Mountain Ponderosa Pine Woodland', 10, 10, 20, 60, 0, 0, 1);
 INSERT INTO WestUS VALUES ('11260', 'Inter-Mountain Basins Big Sagebrush Steppe', 15, 45, 40, 0, 0, 0, 2);
 INSERT INTO WestUS VALUES ('10110', 'Rocky Mountain Subalpine Dry-Mesic Spruce-Fir Forest', 10, 20, 30, 30, 10, 0, 3);
 

@@ -1,7 +1,8 @@
 // Stand-in for ArcObjects' rasters (ESRI.ArcGIS.Geodatabase, Carto and DataSourcesRaster; ArcMap is
 // not on these machines). A GRID here is a folder <workspace>\<name> holding the cells as an ESRI
 // ASCII grid (grid.asc) and its attribute table (VAT) as a tab-separated table (vat.txt, a header
-// line of field names, then one line a row), so that a user or a test can write one by hand.
+// line of field names, then one line a row; a value in double quotes is text, and so is a column
+// with any value that is not a number), so that a user or a test can write one by hand.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -117,7 +118,8 @@ namespace ESRI.ArcGIS.Geodatabase
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(string.Join("\t", m_Fields.List.Select(f => f.Name)));
             foreach (Row r in m_Rows)
-                sb.AppendLine(string.Join("\t", r.m_Values.Select(v => Convert.ToString(v, CultureInfo.InvariantCulture))));
+                sb.AppendLine(string.Join("\t", r.m_Values.Select((v, i) => m_Fields.List[i].Type == esriFieldType.esriFieldTypeString
+                    ? "\"" + Convert.ToString(v, CultureInfo.InvariantCulture) + "\"" : Convert.ToString(v, CultureInfo.InvariantCulture))));
             File.WriteAllText(Path.Combine(m_Grid.Folder, "vat.txt"), sb.ToString());
             m_Grid.TableSaved();
         }
@@ -133,6 +135,7 @@ namespace ESRI.ArcGIS.Geodatabase
                 foreach (string[] row in cells)
                 {
                     string v = c < row.Length ? row[c] : "";
+                    if (v.StartsWith("\"")) type = esriFieldType.esriFieldTypeString;
                     if (type == esriFieldType.esriFieldTypeInteger && !int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
                         type = esriFieldType.esriFieldTypeDouble;
                     if (type == esriFieldType.esriFieldTypeDouble && !double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out double d))
@@ -140,7 +143,7 @@ namespace ESRI.ArcGIS.Geodatabase
                 }
                 m_Fields.List.Add(new Field(names[c].Trim(), type, type == esriFieldType.esriFieldTypeString ? 50 : 10));
             }
-            foreach (string[] row in cells) AddRow(row);
+            foreach (string[] row in cells) AddRow(row.Select(v => (object)v.Trim('"')).ToArray());
         }
     }
 

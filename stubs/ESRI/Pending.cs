@@ -2,6 +2,7 @@
 // the paths that run here so far (INFO items, reclassification, feature classes, relationship
 // classes, conversions); their operations fail with NotSupportedException until a job needs them.
 using System;
+using System.Linq;
 using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.Geodatabase;
@@ -101,13 +102,52 @@ namespace ESRI.ArcGIS.Geodatabase
 
     public class FeatureDataConverterClass : FeatureDataConverter { }
 
+    // Sorts the rows of a table by its fields, numbers as numbers and text as text.
     public class TableSort : ITableSort
     {
+        private readonly System.Collections.Generic.Dictionary<string, bool> m_Ascending = new System.Collections.Generic.Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
+        private System.Collections.Generic.List<IRow> m_Rows;
         public string Fields { get; set; }
         public ITable Table { get; set; }
-        public ICursor Rows { get { throw new NotSupportedException(); } }
-        public void set_Ascending(string field, bool ascending) { }
-        public void Sort(ITrackCancel trackCancel) { throw new NotSupportedException(); }
+        public void set_Ascending(string field, bool ascending) { m_Ascending[field] = ascending; }
+
+        public void Sort(ITrackCancel trackCancel)
+        {
+            m_Rows = new System.Collections.Generic.List<IRow>();
+            ICursor all = Table.Search(null, false);
+            for (IRow r = all.NextRow(); r != null; r = all.NextRow()) m_Rows.Add(r);
+            foreach (string field in Fields.Split(',').Select(f => f.Trim()).Reverse())
+            {
+                int i = Table.FindField(field);
+                bool up = !m_Ascending.ContainsKey(field) || m_Ascending[field];
+                m_Rows = (up ? m_Rows.OrderBy(r => r.get_Value(i), Comparer.Instance) : m_Rows.OrderByDescending(r => r.get_Value(i), Comparer.Instance)).ToList();
+            }
+        }
+
+        public ICursor Rows { get { return new ListCursor(m_Rows); } }
+
+        private class Comparer : System.Collections.Generic.IComparer<object>
+        {
+            public static readonly Comparer Instance = new Comparer();
+            public int Compare(object a, object b)
+            {
+                bool na = a == null || a is DBNull, nb = b == null || b is DBNull;
+                if (na || nb) return na == nb ? 0 : na ? -1 : 1;
+                if (a is string || b is string) return string.Compare(a.ToString(), b.ToString(), StringComparison.OrdinalIgnoreCase);
+                return Convert.ToDouble(a).CompareTo(Convert.ToDouble(b));
+            }
+        }
+
+        private class ListCursor : ICursor
+        {
+            private readonly System.Collections.Generic.List<IRow> m_List;
+            private int m_Next;
+            public ListCursor(System.Collections.Generic.List<IRow> list) { m_List = list; }
+            public IRow NextRow() { return m_Next < m_List.Count ? m_List[m_Next++] : null; }
+            public void UpdateRow(IRow row) { ((Row)row).Store(); }
+            public int FindField(string name) { return m_List.Count == 0 ? -1 : m_List[0].Fields.FindField(name); }
+            public IFields Fields { get { return m_List.Count == 0 ? null : m_List[0].Fields; } }
+        }
     }
 
     public class TableSortClass : TableSort { }

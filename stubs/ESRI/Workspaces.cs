@@ -144,7 +144,7 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
 {
     // Copies a table into a personal geodatabase. As Access does, fields named Value or Count
     // become Value_ and Count_.
-    public class ExportOperationStandIn : IExportOperation
+    public class ExportOperationStandIn : ExportOperation
     {
         public void ExportTable(IDatasetName inputDatasetName, IQueryFilter inputQueryFilter, ISelectionSet inputSelectionSet,
             IDatasetName outputDatasetName, int parentHWnd)

@@ -219,13 +219,14 @@ namespace Jet
                 exists.Parameters.AddWithValue("@name", table);
                 if (Convert.ToInt64(exists.ExecuteScalar()) > 0) throw new SqliteException("Table '" + table + "' already exists.");
             }
-            List<string> columns = new List<string>();
-            using (SqliteCommand probe = new SqliteCommand("SELECT * FROM (" + select + ") LIMIT 0", c))
+            // a column copied from a table keeps its type, a computed one has none
+            List<string> columns = new List<string>(), types = new List<string>();
+            using (SqliteCommand probe = new SqliteCommand(select + " LIMIT 0", c))
             using (SqliteDataReader r = probe.ExecuteReader())
-                for (int i = 0; i < r.FieldCount; i++) columns.Add(r.GetName(i));
+                for (int i = 0; i < r.FieldCount; i++) { columns.Add(r.GetName(i)); types.Add(r.GetDataTypeName(i) ?? ""); }
             using (SqliteTransaction tx = c.BeginTransaction())
             {
-                new SqliteCommand(CreateTable(table, columns), c, tx).ExecuteNonQuery();
+                new SqliteCommand(CreateTable(table, columns, types), c, tx).ExecuteNonQuery();
                 int n = new SqliteCommand("INSERT INTO [" + table + "] " + select, c, tx).ExecuteNonQuery();
                 tx.Commit();
                 return n;

@@ -1,0 +1,87 @@
+using System.Data.OleDb;
+using System.IO;
+using System.Linq;
+using ComboBox = System.Windows.Forms.ComboBox;
+using TextBox = System.Windows.Forms.TextBox;
+using ESRI.ArcGIS.ArcMapUI;
+using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.Geodatabase;
+using Microsoft.Office.Interop.Excel;
+using FRCCTool;
+using Xunit;
+
+namespace FRCC.Tests
+{
+    public class FRCCRunTests
+    {
+        // Two landscape units, two BpS of WestUS, succession classes A-E, on 3 x 4 cells.
+        public static MxApplication Landscape(string folder)
+        {
+            MxApplication app = new MxApplication();
+            FRCCHost.Host.AddData(app, TestData.Grid(folder, "units", 4, new[] { 1, 1, 2, 2, 1, 1, 2, 2, 1, 1, 2, 2 },
+                "Value\tCount\tUnit\n1\t6\tNorth\n2\t6\tSouth\n"));
+            FRCCHost.Host.AddData(app, TestData.Grid(folder, "bps", 4, new[] { 1, 1, 1, 1, 1, 1, 2, 2, 2, 2, 2, 2 },
+                "Value\tCount\tBPS_MODEL\n1\t6\t\"10010\"\n2\t6\t\"10510\"\n"));
+            FRCCHost.Host.AddData(app, TestData.Grid(folder, "sclass", 4, new[] { 1, 2, 3, 3, 3, 1, 4, 4, 4, 5, 2, 3 },
+                "Value\tCount\tSCLASS\n1\t2\tA\n2\t2\tB\n3\t4\tC\n4\t3\tD\n5\t1\tE\n"));
+            return app;
+        }
+
+        public static void Select(FRCCForm form, string combo, string item)
+        {
+            Ui.Get<ComboBox>(form, combo).SelectedItem = item;
+        }
+
+        // Job 2: a run through the dialog as the command opens it.
+        [Fact]
+        public void RunWritesTablesReportAndLayers()
+        {
+            string folder = TestData.NewFolder();
+            MxApplication app = Landscape(folder);
+            using (Ui ui = new Ui())
+            {
+                FRCCForm form = new FRCCForm(app);
+                Select(form, "cboRSLayer", "units"); Select(form, "cboRSField", "Unit");
+                Select(form, "cboBpsLayer", "bps"); Select(form, "cboBpsField", "BPS_MODEL");
+                Select(form, "cboVegClassLayer", "sclass"); Select(form, "cboVegClassField", "SCLASS");
+                Ui.Get<TextBox>(form, "txtPath").Text = folder;
+                Ui.Get<TextBox>(form, "txtFileName").Text = "run1";
+                Ui.Click(form, "btnOK_Click");
+                Assert.True(ui.Messages.Count == 0, string.Join("\n", ui.Messages));
+            }
+            // North, BpS 10010: A 2 cells, B 1, C 1 against the reference 15/25/45/10/5 %: similarity
+            // 15 + 25 + 25 = 65, departure 35, FRCC 2; class A (50 % against 15 %) differs by
+            // (50 - 15) / 50 = 70 %. North, BpS 10510: D and E 1 cell each against D 60 %, E 0 %:
+            // D differs by (50 - 60) / 60 = -16.67 %, E has no reference share and no difference.
+            Map map = (Map)app.FocusMap();
+            ITable join = map.Tables.Single(t => t.Name == "frcc_join").Table;
+            IRow north = Row(join, "North", "10010", "A");
+            Assert.Equal(35.0, Value(north, "StratFRCCDep"));
+            Assert.Equal(2, Value(north, "StratFRCC"));
+            Assert.Equal(70.0, Value(north, "SClassPctDiff"));
+            Assert.Equal(-16.67, Value(Row(join, "North", "10510", "D"), "SClassPctDiff"));
+            Assert.Equal(System.DBNull.Value, Value(Row(join, "North", "10510", "E"), "SClassPctDiff"));
+            Assert.Equal(new[] { "run1", "StratFRCC", "StandFRCC", "sclass", "bps", "units" }, map.Layers.Select(l => l.Name).ToArray());
+
+            // The report: LL1Report with its header and a row a unit, BpS and class.
+            Workbook book = new ApplicationClass().Workbooks.Open(Path.Combine(folder, "run1", "run1.xls"));
+            Worksheet sheet = (Worksheet)book.Worksheets.get_Item(1);
+            Assert.Equal("LL1Report", sheet.Name);
+            Assert.Equal("Acre Conversion", sheet[1, 9]);
+            Assert.Equal("North", sheet[2, 1]);
+        }
+
+        public static IRow Row(ITable table, string unit, string bps, string sclass)
+        {
+            ICursor cursor = table.Search(null, false);
+            for (IRow row = cursor.NextRow(); row != null; row = cursor.NextRow())
+                if (row.get_Value(1).Equals(unit) && row.get_Value(2).ToString() == bps && row.get_Value(3).Equals(sclass)) return row;
+            return null;
+        }
+
+        public static object Value(IRow row, string field)
+        {
+            return row.get_Value(row.Fields.FindField(field));
+        }
+    }
+}

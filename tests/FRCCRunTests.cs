@@ -83,5 +83,31 @@ namespace FRCC.Tests
         {
             return row.get_Value(row.Fields.FindField(field));
         }
+
+        // The dialog's checks: a missing selection and a name over 13 characters stop the run
+        // before anything is written.
+        [Fact]
+        public void DialogRefusesMissingSelectionAndLongName()
+        {
+            string folder = TestData.NewFolder();
+            MxApplication app = Landscape(folder);
+            using (Ui ui = new Ui())
+            {
+                FRCCForm form = new FRCCForm(app);
+                Ui.Get<TextBox>(form, "txtPath").Text = folder;
+                Ui.Get<TextBox>(form, "txtFileName").Text = "run2";
+                Ui.Click(form, "btnOK_Click");
+                Assert.Equal(new[] { "Error 662!: A Report Selection layer must be selected." }, ui.Messages);
+
+                ui.Messages.Clear();
+                Select(form, "cboRSLayer", "units"); Select(form, "cboRSField", "Unit");
+                Select(form, "cboBpsLayer", "bps"); Select(form, "cboBpsField", "BPS_MODEL");
+                Select(form, "cboVegClassLayer", "sclass"); Select(form, "cboVegClassField", "SCLASS");
+                Ui.Get<TextBox>(form, "txtFileName").Text = "landscape_run1";
+                Ui.Click(form, "btnOK_Click");
+                Assert.Equal("Error 936!: Maximum file name length is 13 characters!\nPlease, rename the file.", ui.Messages[0]);
+            }
+            Assert.Empty(Directory.GetFileSystemEntries(folder).Where(e => !new[] { "units", "bps", "sclass" }.Contains(Path.GetFileName(e))));
+        }
     }
 }

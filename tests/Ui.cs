@@ -22,6 +22,11 @@ namespace FRCC.Tests
                         Messages.Add(f.Text + ": " + Text(f));
                         f.Close();
                     }
+                    else if (f.GetType().Name.Contains("FileDialog"))
+                    {
+                        Messages.Add("file dialog: " + f.Text);
+                        f.Close();
+                    }
             };
             m_Timer.Start();
         }

@@ -27,6 +27,24 @@ namespace FRCC.Tests
             return app;
         }
 
+        // An FRCC run on the landscape through the dialog as the command opens it.
+        public static MxApplication Run(string folder, string name)
+        {
+            MxApplication app = Landscape(folder);
+            using (Ui ui = new Ui())
+            {
+                FRCCForm form = new FRCCForm(app);
+                Select(form, "cboRSLayer", "units"); Select(form, "cboRSField", "Unit");
+                Select(form, "cboBpsLayer", "bps"); Select(form, "cboBpsField", "BPS_MODEL");
+                Select(form, "cboVegClassLayer", "sclass"); Select(form, "cboVegClassField", "SCLASS");
+                Ui.Get<TextBox>(form, "txtPath").Text = folder;
+                Ui.Get<TextBox>(form, "txtFileName").Text = name;
+                Ui.Click(form, "btnOK_Click");
+                Assert.True(ui.Messages.Count == 0, string.Join("\n", ui.Messages));
+            }
+            return app;
+        }
+
         public static void Select(FRCCForm form, string combo, string item)
         {
             Ui.Get<ComboBox>(form, combo).SelectedItem = item;
@@ -37,18 +55,7 @@ namespace FRCC.Tests
         public void RunWritesTablesReportAndLayers()
         {
             string folder = TestData.NewFolder();
-            MxApplication app = Landscape(folder);
-            using (Ui ui = new Ui())
-            {
-                FRCCForm form = new FRCCForm(app);
-                Select(form, "cboRSLayer", "units"); Select(form, "cboRSField", "Unit");
-                Select(form, "cboBpsLayer", "bps"); Select(form, "cboBpsField", "BPS_MODEL");
-                Select(form, "cboVegClassLayer", "sclass"); Select(form, "cboVegClassField", "SCLASS");
-                Ui.Get<TextBox>(form, "txtPath").Text = folder;
-                Ui.Get<TextBox>(form, "txtFileName").Text = "run1";
-                Ui.Click(form, "btnOK_Click");
-                Assert.True(ui.Messages.Count == 0, string.Join("\n", ui.Messages));
-            }
+            MxApplication app = Run(folder, "run1");
             // North, BpS 10010: A 2 cells, B 1, C 1 against the reference 15/25/45/10/5 %: similarity
             // 15 + 25 + 25 = 65, departure 35, FRCC 2; class A (50 % against 15 %) differs by
             // (50 - 15) / 50 = 70 %. North, BpS 10510: D and E 1 cell each against D 60 %, E 0 %:

@@ -45,7 +45,7 @@ namespace FRCC.Tests
             return app;
         }
 
-        public static void Select(FRCCForm form, string combo, string item)
+        internal static void Select(FRCCForm form, string combo, string item)
         {
             Ui.Get<ComboBox>(form, combo).SelectedItem = item;
         }

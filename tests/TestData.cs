@@ -34,6 +34,11 @@ namespace FRCC.Tests
 {
     static class MapExtensions
     {
+        public static ESRI.ArcGIS.ArcMapUI.IMxDocument FocusMapDocument(this ESRI.ArcGIS.ArcMapUI.MxApplication app)
+        {
+            return (ESRI.ArcGIS.ArcMapUI.IMxDocument)app.Document;
+        }
+
         public static ESRI.ArcGIS.Carto.IMap FocusMap(this ESRI.ArcGIS.ArcMapUI.MxApplication app)
         {
             return ((ESRI.ArcGIS.ArcMapUI.IMxDocument)app.Document).FocusMap;

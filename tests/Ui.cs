@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -10,6 +11,7 @@ namespace FRCC.Tests
     public sealed class Ui : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
+        public string FileToChoose;
         private readonly Timer m_Timer = new Timer { Interval = 50 };
 
         public Ui()
@@ -22,7 +24,14 @@ namespace FRCC.Tests
                         Messages.Add(f.Text + ": " + Text(f));
                         f.Close();
                     }
-                    else if (f.GetType().Name.Contains("FileDialog"))
+                    else if (f.GetType().Name == "DialogForm" && FileToChoose != null)
+                    {
+                        // the file dialog: the file name box, then Open
+                        f.Controls.OfType<ComboBox>().ElementAt(1).Text = FileToChoose;
+                        FileToChoose = null;
+                        f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }
+                    else if (f.GetType().Name == "DialogForm")
                     {
                         Messages.Add("file dialog: " + f.Text);
                         f.Close();

@@ -1,5 +1,5 @@
 // The host's part of ArcMap, which is not on these machines: it creates the stand-in application,
-// adds the GRIDs named on the command line to the map, loads the FRCC toolbar from FRCCTool.dll,
+// adds the GRIDs and shapefiles named on the command line to the map, loads the FRCC toolbar from FRCCTool.dll,
 // creates each of its commands by ID and shows one window with a button per command and the map's
 // layers and tables.
 using System;
@@ -26,12 +26,18 @@ namespace FRCCHost
 
     public static class Host
     {
-        // Adds a GRID folder as a raster layer named after it.
+        // Adds a shapefile as a feature layer, or a GRID folder as a raster layer, named after it.
         public static void AddData(IApplication app, string path)
         {
             IMap map = ((IMxDocument)app.Document).FocusMap;
+            string full = Path.GetFullPath(path);
+            if (full.EndsWith(".shp", StringComparison.OrdinalIgnoreCase))
+            {
+                map.AddLayer(new FeatureLayer { Name = Path.GetFileNameWithoutExtension(full), FeatureClass = new ESRI.ArcGIS.DataSourcesFile.ShapefileFeatureClass(full) });
+                return;
+            }
             RasterLayer layer = new RasterLayer();
-            layer.CreateFromFilePath(Path.GetFullPath(path).Replace('/', '\\'));
+            layer.CreateFromFilePath(full.Replace('/', '\\'));
             map.AddLayer(layer);
         }
 

@@ -24,7 +24,7 @@ namespace FRCC.Tests
                 ComboBox layers = Ui.Get<ComboBox>(form, "cboRSLayer");
                 Assert.Equal(new[] { "bps", "units" }, layers.Items.Cast<string>().ToArray());
                 layers.SelectedItem = "units";
-                Assert.Equal(new[] { "Value", "Count", "Unit" }, Ui.Get<ComboBox>(form, "cboRSField").Items.Cast<string>().ToArray());
+                Assert.Equal(new[] { "Rowid", "Value", "Count", "Unit" }, Ui.Get<ComboBox>(form, "cboRSField").Items.Cast<string>().ToArray());
                 Assert.Equal(new[] { "WestUS", "EastUS", "Alaska", "custom" }, Ui.Get<ComboBox>(form, "cboRuleset").Items.Cast<string>().ToArray());
                 Assert.Empty(ui.Messages);
             }

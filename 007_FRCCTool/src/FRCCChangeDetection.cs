@@ -462,33 +462,33 @@ namespace FRCCTool
       sb.Append(m_sPreTreatmentName);
       sb.Append(".SimSum AS PreSimSum, ");
       sb.Append(m_sPreTreatmentName);
-      sb.Append(".PctDiff AS PrePctDiff, ");
+      sb.Append(".SClassPctDiff AS PrePctDiff, ");
       sb.Append(m_sPreTreatmentName);
-      sb.Append(".RelAmt AS PreRelAmt, ");
+      sb.Append(".SClassRelAmt AS PreRelAmt, ");
       sb.Append(m_sPreTreatmentName);
-      sb.Append(".CondCls AS PreCondCls, ");
+      sb.Append(".StratFRCC AS PreCondCls, ");
       sb.Append(m_sPreTreatmentName);
-      sb.Append(".Landdep AS PreLanddep, ");
+      sb.Append(".LandFRCCDep AS PreLanddep, ");
       sb.Append(m_sPreTreatmentName);
-      sb.Append(".Depart AS PreDepart, ");
+      sb.Append(".StratFRCCDep AS PreDepart, ");
       sb.Append(m_sPreTreatmentName);
-      sb.Append(".Stdcc AS PreStdcc, ");
+      sb.Append(".StandFRCC AS PreStdcc, ");
       sb.Append(m_sPostGeodatabaseName);
       sb.Append(".VegClass AS PostVegClass, ");
       sb.Append(m_sPostGeodatabaseName);
       sb.Append(".SimSum AS PostSimSum, ");
       sb.Append(m_sPostGeodatabaseName);
-      sb.Append(".PctDiff AS PostPctDiff, ");
+      sb.Append(".SClassPctDiff AS PostPctDiff, ");
       sb.Append(m_sPostGeodatabaseName);
-      sb.Append(".RelAmt AS PostRelAmt, ");
+      sb.Append(".SClassRelAmt AS PostRelAmt, ");
       sb.Append(m_sPostGeodatabaseName);
-      sb.Append(".CondCls AS PostCondCls, ");
+      sb.Append(".StratFRCC AS PostCondCls, ");
       sb.Append(m_sPostGeodatabaseName);
-      sb.Append(".Landdep AS PostLanddep, ");
+      sb.Append(".LandFRCCDep AS PostLanddep, ");
       sb.Append(m_sPostGeodatabaseName);
-      sb.Append(".Depart AS PostDepart, ");
+      sb.Append(".StratFRCCDep AS PostDepart, ");
       sb.Append(m_sPostGeodatabaseName);
-      sb.Append(".Stdcc AS PostStdcc");
+      sb.Append(".StandFRCC AS PostStdcc");
       sb.Append(" INTO ");
       sb.Append(m_sFRCCName);
       sb.Append(" FROM ");
@@ -626,17 +626,17 @@ namespace FRCCTool
           bAdd = false;
         if (pStrList.IndexOf("simsum") < 0)
           bAdd = false;
-        if (pStrList.IndexOf("pctdiff") < 0)
+        if (pStrList.IndexOf("sclasspctdiff") < 0)
           bAdd = false;
-        if (pStrList.IndexOf("relamt") < 0)
+        if (pStrList.IndexOf("sclassrelamt") < 0)
           bAdd = false;
-        if (pStrList.IndexOf("condcls") < 0)
+        if (pStrList.IndexOf("stratfrcc") < 0)
           bAdd = false;
-        if (pStrList.IndexOf("landdep") < 0)
+        if (pStrList.IndexOf("landfrccdep") < 0)
           bAdd = false;
-        if (pStrList.IndexOf("depart") < 0)
+        if (pStrList.IndexOf("stratfrccdep") < 0)
           bAdd = false;
-        if (pStrList.IndexOf("stdcc") < 0)
+        if (pStrList.IndexOf("standfrcc") < 0)
           bAdd = false;
 
         if (bAdd)

@@ -61,7 +61,7 @@ namespace ESRI.ArcGIS.GeoAnalyst
         public virtual IRasterDataset ToRasterDataset(IGeoDataset input, string format, IWorkspace workspace, string name) { throw new NotSupportedException(); }
     }
 
-    public class RasterConversionOpClass : RasterConversionOp { }
+    public partial class RasterConversionOpClass : RasterConversionOp { }
 
     // Map algebra: "[<output path>] = combine(<grid path>, ...)".
     public class RasterModel : RasterAnalysis, IRasterModel
@@ -108,7 +108,7 @@ namespace ESRI.ArcGIS.GeoAnalyst
             vat.m_Fields.List.Add(new Field("Count", esriFieldType.esriFieldTypeInteger));
             foreach (Grid g in inputs) vat.m_Fields.List.Add(new Field(g.Name, esriFieldType.esriFieldTypeInteger));
             for (int c = 0; c < combos.Count; c++)
-                vat.AddRow(new object[] { c + 1, counts[c] }.Concat(combos[c].Cast<object>()).ToArray());
+                vat.AddRecord(new object[] { c + 1, counts[c] }.Concat(combos[c].Cast<object>()).ToArray());
             result.SetTable(vat);
             result.Save(Path.Combine(workspace.Replace('\\', '/'), "temp" + Guid.NewGuid().ToString("N").Substring(0, 8)).Replace('/', '\\'), name);
             return result;

@@ -94,7 +94,17 @@ namespace ESRI.ArcGIS.Geodatabase
     {
         private readonly Grid m_Grid;
 
-        public GridTable(Grid grid) : base(grid.Name + ".VAT") { m_Grid = grid; }
+        // Field 0 is the object id, Rowid, numbering the rows from 1; it is not saved.
+        public GridTable(Grid grid) : base(grid.Name + ".VAT")
+        {
+            m_Grid = grid;
+            m_Fields.List.Add(new Field("Rowid", esriFieldType.esriFieldTypeOID));
+        }
+
+        public Row AddRecord(params object[] values)
+        {
+            return AddRow(new object[] { m_Rows.Count + 1 }.Concat(values).ToArray());
+        }
 
         internal override void StoreRow(Row row) { Save(); }
 
@@ -116,9 +126,9 @@ namespace ESRI.ArcGIS.Geodatabase
         {
             if (m_Grid.Folder == null) return;
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine(string.Join("\t", m_Fields.List.Select(f => f.Name)));
+            sb.AppendLine(string.Join("\t", m_Fields.List.Skip(1).Select(f => f.Name)));
             foreach (Row r in m_Rows)
-                sb.AppendLine(string.Join("\t", r.m_Values.Select((v, i) => m_Fields.List[i].Type == esriFieldType.esriFieldTypeString
+                sb.AppendLine(string.Join("\t", r.m_Values.Skip(1).Select((v, i) => m_Fields.List[i + 1].Type == esriFieldType.esriFieldTypeString
                     ? "\"" + Convert.ToString(v, CultureInfo.InvariantCulture) + "\"" : Convert.ToString(v, CultureInfo.InvariantCulture))));
             File.WriteAllText(Path.Combine(m_Grid.Folder, "vat.txt"), sb.ToString());
             m_Grid.TableSaved();
@@ -143,7 +153,7 @@ namespace ESRI.ArcGIS.Geodatabase
                 }
                 m_Fields.List.Add(new Field(names[c].Trim(), type, type == esriFieldType.esriFieldTypeString ? 50 : 10));
             }
-            foreach (string[] row in cells) AddRow(row.Select(v => (object)v.Trim('"')).ToArray());
+            foreach (string[] row in cells) AddRecord(row.Select(v => (object)v.Trim('"')).ToArray());
         }
     }
 
@@ -223,7 +233,7 @@ namespace ESRI.ArcGIS.Geodatabase
                 m_Table.m_Fields.List.Add(new Field("Value", esriFieldType.esriFieldTypeInteger));
                 m_Table.m_Fields.List.Add(new Field("Count", esriFieldType.esriFieldTypeInteger));
                 foreach (var g in Cells.Where(c => c != NoData).GroupBy(c => c).OrderBy(g => g.Key))
-                    m_Table.AddRow(g.Key, g.Count());
+                    m_Table.AddRecord(g.Key, g.Count());
             }
             return m_Table;
         }
@@ -270,7 +280,7 @@ namespace ESRI.ArcGIS.Geodatabase
         {
             Grid g = new Grid(copyName) { Columns = Columns, Rows = Rows, XLL = XLL, YLL = YLL, CellSize = CellSize, NoData = NoData, Cells = (int[])Cells.Clone() };
             g.m_Table = new GridTable(g);
-            g.m_Table.m_Fields.List.AddRange(AttributeTableOf().m_Fields.List);
+            g.m_Table.m_Fields.List.AddRange(AttributeTableOf().m_Fields.List.Skip(1));
             foreach (Row r in AttributeTableOf().m_Rows) g.m_Table.AddRow((object[])r.m_Values.Clone());
             g.Save(copyWorkspace.PathName, copyName);
             return g;

@@ -218,15 +218,6 @@ namespace ESRI.ArcGIS.Carto
         void DisplayRelationshipClass(IRelationshipClass relClass, esriJoinType joinType);
     }
 
-    public class FeatureLayer : IGeoFeatureLayer
-    {
-        public string Name { get; set; }
-        public bool Visible { get; set; } = true;
-        public IFeatureClass FeatureClass { get; set; }
-        public IFeatureClass DisplayFeatureClass { get { return FeatureClass; } }
-    }
-
-    public class FeatureLayerClass : FeatureLayer { }
 }
 
 namespace ESRI.ArcGIS.DataSourcesFile
@@ -268,8 +259,6 @@ namespace ESRI.ArcGIS.DataSourcesFile
     }
 
     public class ArcInfoItemClass : ArcInfoItem { }
-    public class ShapefileWorkspaceFactory : WorkspaceFactory { }
-    public class ShapefileWorkspaceFactoryClass : ShapefileWorkspaceFactory { }
 }
 
 
@@ -290,13 +279,6 @@ namespace ESRI.ArcGIS.DataSourcesRaster
     {
         IRaster Merge(string name, IWorkspace workspace, string format, double cellSize, ISpatialReference spatialReference, IRaster raster);
     }
-    public class RasterGeometryProc : IRasterGeometryProc
-    {
-        public IRaster Merge(string name, IWorkspace workspace, string format, double cellSize, ISpatialReference spatialReference, IRaster raster) { throw new NotSupportedException(); }
-    }
-    public class RasterGeometryProcClass : RasterGeometryProc { }
-    public class Raster { }
-    public class RasterClass : Raster { }
     public class RasterDataset : IRasterDataset
     {
         public bool CanCopy() { return false; }

@@ -20,7 +20,7 @@ namespace FRCC.Tests
             MxApplication app = new MxApplication();
             FRCCHost.Host.AddData(app, TestData.Grid(folder, "units", 4, new[] { 1, 1, 2, 2, 1, 1, 2, 2, 1, 1, 2, 2 },
                 "Value\tCount\tUnit\n1\t6\tNorth\n2\t6\tSouth\n"));
-            FRCCHost.Host.AddData(app, TestData.Grid(folder, "bps", 4, new[] { 1, 1, 1, 1, 1, 1, 2, 2, 2, 2, 2, 2 },
+            FRCCHost.Host.AddData(app, TestData.Grid(folder, "biophys", 4, new[] { 1, 1, 1, 1, 1, 1, 2, 2, 2, 2, 2, 2 },
                 "Value\tCount\tBPS_MODEL\n1\t6\t\"10010\"\n2\t6\t\"10510\"\n"));
             FRCCHost.Host.AddData(app, TestData.Grid(folder, "sclass", 4, new[] { 1, 2, 3, 3, 3, 1, 4, 4, 4, 5, 2, 3 },
                 "Value\tCount\tSCLASS\n1\t2\tA\n2\t2\tB\n3\t4\tC\n4\t3\tD\n5\t1\tE\n"));
@@ -35,7 +35,7 @@ namespace FRCC.Tests
             {
                 FRCCForm form = new FRCCForm(app);
                 Select(form, "cboRSLayer", "units"); Select(form, "cboRSField", "Unit");
-                Select(form, "cboBpsLayer", "bps"); Select(form, "cboBpsField", "BPS_MODEL");
+                Select(form, "cboBpsLayer", "biophys"); Select(form, "cboBpsField", "BPS_MODEL");
                 Select(form, "cboVegClassLayer", "sclass"); Select(form, "cboVegClassField", "SCLASS");
                 Ui.Get<TextBox>(form, "txtPath").Text = folder;
                 Ui.Get<TextBox>(form, "txtFileName").Text = name;
@@ -68,7 +68,7 @@ namespace FRCC.Tests
             Assert.Equal(70.0, Value(north, "SClassPctDiff"));
             Assert.Equal(-16.67, Value(Row(join, "North", "10510", "D"), "SClassPctDiff"));
             Assert.Equal(System.DBNull.Value, Value(Row(join, "North", "10510", "E"), "SClassPctDiff"));
-            Assert.Equal(new[] { "run1", "StratFRCC", "StandFRCC", "sclass", "bps", "units" }, map.Layers.Select(l => l.Name).ToArray());
+            Assert.Equal(new[] { "run1", "StratFRCC", "StandFRCC", "sclass", "biophys", "units" }, map.Layers.Select(l => l.Name).ToArray());
 
             // The report: LL1Report with its header and a row a unit, BpS and class.
             Workbook book = new ApplicationClass().Workbooks.Open(Path.Combine(folder, "run1", "run1.xls"));
@@ -108,13 +108,13 @@ namespace FRCC.Tests
 
                 ui.Messages.Clear();
                 Select(form, "cboRSLayer", "units"); Select(form, "cboRSField", "Unit");
-                Select(form, "cboBpsLayer", "bps"); Select(form, "cboBpsField", "BPS_MODEL");
+                Select(form, "cboBpsLayer", "biophys"); Select(form, "cboBpsField", "BPS_MODEL");
                 Select(form, "cboVegClassLayer", "sclass"); Select(form, "cboVegClassField", "SCLASS");
                 Ui.Get<TextBox>(form, "txtFileName").Text = "landscape_run1";
                 Ui.Click(form, "btnOK_Click");
                 Assert.Equal("Error 936!: Maximum file name length is 13 characters!\nPlease, rename the file.", ui.Messages[0]);
             }
-            Assert.Empty(Directory.GetFileSystemEntries(folder).Where(e => !new[] { "units", "bps", "sclass" }.Contains(Path.GetFileName(e))));
+            Assert.Empty(Directory.GetFileSystemEntries(folder).Where(e => !new[] { "units", "biophys", "sclass" }.Contains(Path.GetFileName(e))));
         }
     }
 }

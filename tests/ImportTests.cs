@@ -15,7 +15,7 @@ namespace FRCC.Tests
         {
             string mdb = Path.Combine(TestData.NewFolder(), "local.mdb");
             Jet.JetDatabase.Create(mdb);
-            Jet.JetDatabase.Execute(mdb, "CREATE TABLE LocalRef (BpS_Model TEXT, BpS_Name TEXT, A REAL, B REAL, C REAL, D REAL, E REAL, U REAL, Hierarchy INTEGER)");
+            Jet.JetDatabase.Execute(mdb, "CREATE TABLE LocalRef (BpS_Model TEXT, BpS_Name TEXT, A DOUBLE, B DOUBLE, C DOUBLE, D DOUBLE, E DOUBLE, U DOUBLE, Hierarchy INTEGER)");
             Jet.JetDatabase.Execute(mdb, "INSERT INTO LocalRef VALUES ('10010', 'Aspen', 20, 20, 40, 15, 5, 0, 1)");
             MxApplication app = new MxApplication();
             try

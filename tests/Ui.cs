@@ -22,7 +22,9 @@ namespace FRCC.Tests
                     if (f.GetType().Name.Contains("MessageBox"))
                     {
                         Messages.Add(f.Text + ": " + Text(f));
-                        f.Close();
+                        // a question is answered Yes, as the user who started the run would
+                        Button yes = Buttons(f).FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                        if (yes != null) yes.PerformClick(); else f.Close();
                     }
                     else if (f.GetType().Name == "DialogForm" && FileToChoose != null)
                     {
@@ -46,6 +48,15 @@ namespace FRCC.Tests
             foreach (Control child in c.Controls) s += Text(child);
             FieldInfo msg = c.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
             return msg != null ? msg.GetValue(c) as string : s;
+        }
+
+        private static IEnumerable<Button> Buttons(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                if (child is Button) yield return (Button)child;
+                foreach (Button b in Buttons(child)) yield return b;
+            }
         }
 
         public static T Get<T>(object form, string name)

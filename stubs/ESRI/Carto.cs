@@ -53,10 +53,12 @@ namespace ESRI.ArcGIS.Carto
         public string FilePath { get { return m_Grid.FilePath; } }
         public IRaster Raster { get { return m_Grid; } }
 
+        // A new layer is drawn with one value a class until a renderer is set.
         public void CreateFromRaster(IRaster raster)
         {
             m_Grid = (Grid)raster;
             Name = m_Grid.Name;
+            Renderer = new RasterUniqueValueRenderer { Raster = raster, HeadingCount = 1 };
         }
 
         public void CreateFromFilePath(string path) { CreateFromRaster(Grid.Open(path)); }

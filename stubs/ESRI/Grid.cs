@@ -128,10 +128,18 @@ namespace ESRI.ArcGIS.Geodatabase
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(string.Join("\t", m_Fields.List.Skip(1).Select(f => f.Name)));
             foreach (Row r in m_Rows)
-                sb.AppendLine(string.Join("\t", r.m_Values.Skip(1).Select((v, i) => m_Fields.List[i + 1].Type == esriFieldType.esriFieldTypeString
-                    ? "\"" + Convert.ToString(v, CultureInfo.InvariantCulture) + "\"" : Convert.ToString(v, CultureInfo.InvariantCulture))));
+                sb.AppendLine(string.Join("\t", r.m_Values.Skip(1).Select((v, i) => Format(m_Fields.List[i + 1].Type, v))));
             File.WriteAllText(Path.Combine(m_Grid.Folder, "vat.txt"), sb.ToString());
             m_Grid.TableSaved();
+        }
+
+        // Text in double quotes, decimals with a decimal point, so that the types read back.
+        private static string Format(esriFieldType type, object v)
+        {
+            string s = Convert.ToString(v, CultureInfo.InvariantCulture);
+            if (type == esriFieldType.esriFieldTypeString) return "\"" + s + "\"";
+            if (type == esriFieldType.esriFieldTypeDouble && v is double && s.IndexOfAny(new[] { '.', 'E', 'N', 'I' }) < 0) return s + ".0";
+            return s;
         }
 
         internal void Load(string file)

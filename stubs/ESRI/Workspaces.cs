@@ -83,7 +83,7 @@ namespace ESRI.ArcGIS.DataSourcesGDB
                     List<object> values = rows.Select(v => v[i]).Where(v => v != null && !(v is DBNull)).ToList();
                     esriFieldType type = values.Count == 0 ? esriFieldType.esriFieldTypeString
                         : values.All(v => v is long && (long)v >= int.MinValue && (long)v <= int.MaxValue) ? esriFieldType.esriFieldTypeInteger
-                        : values.All(v => v is long || v is double) ? esriFieldType.esriFieldTypeDouble : esriFieldType.esriFieldTypeString;
+                        : values.All(v => v is long || v is double || v is float) ? esriFieldType.esriFieldTypeDouble : esriFieldType.esriFieldTypeString;
                     m_Fields.List.Add(new Field(r.GetName(i), type, type == esriFieldType.esriFieldTypeString ? 255 : type == esriFieldType.esriFieldTypeDouble ? 8 : 4));
                 }
                 foreach (object[] v in rows) AddRow(v.Skip(1).ToArray()).RowId = Convert.ToInt64(v[0]);
@@ -153,7 +153,7 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
             string path = outputDatasetName.WorkspaceName.PathName;
             List<string> names = table.m_Fields.List.Select(f => f.Name.Equals("Value", StringComparison.OrdinalIgnoreCase) || f.Name.Equals("Count", StringComparison.OrdinalIgnoreCase) ? f.Name + "_" : f.Name).ToList();
             List<string> types = table.m_Fields.List.Select(f => f.Type == esriFieldType.esriFieldTypeString ? "TEXT"
-                : f.Type == esriFieldType.esriFieldTypeDouble || f.Type == esriFieldType.esriFieldTypeSingle ? "REAL" : "INTEGER").ToList();
+                : f.Type == esriFieldType.esriFieldTypeDouble || f.Type == esriFieldType.esriFieldTypeSingle ? "DOUBLE" : "INTEGER").ToList();
             using (SqliteConnection c = Jet.JetDatabase.Open(path))
             using (SqliteTransaction t = c.BeginTransaction())
             {

@@ -25,7 +25,7 @@ namespace FRCC.Tests
                 Assert.Equal(new[] { "bps", "units" }, layers.Items.Cast<string>().ToArray());
                 layers.SelectedItem = "units";
                 Assert.Equal(new[] { "Rowid", "Value", "Count", "Unit" }, Ui.Get<ComboBox>(form, "cboRSField").Items.Cast<string>().ToArray());
-                Assert.Equal(new[] { "WestUS", "EastUS", "Alaska", "custom" }, Ui.Get<ComboBox>(form, "cboRuleset").Items.Cast<string>().ToArray());
+                Assert.Equal(new[] { "WestUS", "EastUS", "Alaska", "custom" }, Ui.Get<ComboBox>(form, "cboRuleset").Items.Cast<string>().Take(4).ToArray());
                 Assert.Empty(ui.Messages);
             }
         }

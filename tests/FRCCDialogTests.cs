@@ -41,5 +41,37 @@ namespace FRCC.Tests
                 Assert.Contains(ui.Messages, m => m.Contains("Unable to get raster layer(s)"));
             }
         }
+    
+        // Save As: the chosen file gives the output folder and the run's name.
+        [Fact]
+        public void SaveAsSetsPathAndName()
+        {
+            string folder = TestData.NewFolder();
+            using (Ui ui = new Ui())
+            {
+                FRCCForm form = new FRCCForm(FRCCRunTests.Landscape(folder));
+                ui.FileToChoose = Path.Combine(folder, "fire01");
+                Ui.Click(form, "btnSaveAs_Click");
+                Assert.Equal(folder, Ui.Get<TextBox>(form, "txtPath").Text);
+                Assert.Equal("fire01", Ui.Get<TextBox>(form, "txtFileName").Text);
+            }
+        }
+
+        // The reference table button opens the chosen table, the national ones read-only.
+        [Fact]
+        public void RulesetButtonShowsTheReferenceTable()
+        {
+            using (Ui ui = new Ui())
+            {
+                FRCCForm form = new FRCCForm(FRCCRunTests.Landscape(TestData.NewFolder()));
+                DataEditor editor = null;
+                ui.OnForm = f => (editor = f as DataEditor) != null;
+                Ui.Click(form, "btnRuleset_Click");
+                Assert.Equal("WestUS", editor.Text);
+                Assert.Equal(4, editor.Table.Rows.Count);
+                Assert.True(editor.Controls.OfType<DataGridView>().Single().ReadOnly);
+                Assert.Empty(ui.Messages);
+            }
+        }
     }
 }

@@ -12,6 +12,8 @@ namespace FRCC.Tests
     {
         public readonly List<string> Messages = new List<string>();
         public string FileToChoose;
+        // Looks at another form that opens; true closes it.
+        public Func<Form, bool> OnForm;
         private readonly Timer m_Timer = new Timer { Interval = 50 };
 
         public Ui()
@@ -31,8 +33,10 @@ namespace FRCC.Tests
                         // the file dialog: the file name box, then Open
                         f.Controls.OfType<ComboBox>().ElementAt(1).Text = FileToChoose;
                         FileToChoose = null;
-                        f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                        f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                     }
+                    else if (OnForm != null && f.Visible && OnForm(f))
+                        f.Close();
                     else if (f.GetType().Name == "DialogForm")
                     {
                         Messages.Add("file dialog: " + f.Text);

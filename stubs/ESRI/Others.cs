@@ -1,6 +1,7 @@
-// Stand-in for ArcObjects (ArcMap is not on these machines): the types that the add-in names off
-// the paths that run here so far (INFO items, reclassification, feature classes, relationship
-// classes, conversions); their operations fail with NotSupportedException until a job needs them.
+// Stand-in for ArcObjects (ArcMap is not on these machines): the remaining types that the add-in
+// names: INFO items, table sorting, random colour ramps and command bar registration; relationship
+// classes, field checking, feature conversion and raster dataset creation, which no job reaches,
+// fail with NotSupportedException.
 using System;
 using System.Linq;
 using ESRI.ArcGIS.esriSystem;

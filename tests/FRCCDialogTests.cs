@@ -68,8 +68,9 @@ namespace FRCC.Tests
                 ui.OnForm = f => (editor = f as DataEditor) != null;
                 Ui.Click(form, "btnRuleset_Click");
                 Assert.Equal("WestUS", editor.Text);
-                Assert.Equal(4, editor.Table.Rows.Count);
-                Assert.True(editor.Controls.OfType<DataGridView>().Single().ReadOnly);
+                DataGridView grid = editor.Controls.OfType<DataGridView>().Single();
+                Assert.Equal(4, ((System.Data.DataTable)grid.DataSource).Rows.Count);
+                Assert.True(grid.ReadOnly);
                 Assert.Empty(ui.Messages);
             }
         }

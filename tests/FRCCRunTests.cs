@@ -74,8 +74,8 @@ namespace FRCC.Tests
             Workbook book = new ApplicationClass().Workbooks.Open(Path.Combine(folder, "run1", "run1.xls"));
             Worksheet sheet = (Worksheet)book.Worksheets.get_Item(1);
             Assert.Equal("LL1Report", sheet.Name);
-            Assert.Equal("Acre Conversion", sheet[1, 9]);
-            Assert.Equal("North", sheet[2, 1]);
+            Assert.Equal("Acre Conversion", sheet.get_Range("I1", "I1").Value);
+            Assert.Equal("North", sheet.get_Range("A2", "A2").Value);
         }
 
         public static IRow Row(ITable table, string unit, string bps, string sclass)

@@ -28,8 +28,6 @@ namespace FRCCTool
             this.Controls.Add(m_pGrid);
         }
 
-        public DataTable Table { get { return m_pTable; } }
-
         public void LoadTable(string sTableName, bool bReadOnly)
         {
             this.Text = sTableName;

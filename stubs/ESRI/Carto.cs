@@ -110,7 +110,6 @@ namespace ESRI.ArcGIS.Carto
     {
         public readonly List<ILayer> Layers = new List<ILayer>();
         public readonly List<IStandaloneTable> Tables = new List<IStandaloneTable>();
-        public int Refreshes { get; private set; }
 
         public string Name { get; set; } = "Layers";
         public int LayerCount { get { return Layers.Count; } }
@@ -122,7 +121,7 @@ namespace ESRI.ArcGIS.Carto
             Layers.Remove(layer);
             Layers.Insert(Math.Min(toIndex, Layers.Count), layer);
         }
-        public void Refresh() { Refreshes++; }
+        public void Refresh() { }
 
         public int StandaloneTableCount { get { return Tables.Count; } }
         public IStandaloneTable get_StandaloneTable(int index) { return Tables[index]; }

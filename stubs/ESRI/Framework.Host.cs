@@ -62,8 +62,8 @@ namespace ESRI.ArcGIS.ArcMapUI
         public IActiveView ActiveView { get { return m_Map; } }
         public IApplication Parent { get { return m_App; } }
         public string Title { get { return "Untitled"; } }
-        public int ContentsUpdates { get; private set; }
-        public void UpdateContents() { ContentsUpdates++; }
+        // The host shows the map's contents when a command returns.
+        public void UpdateContents() { }
     }
 }
 

@@ -79,8 +79,6 @@ namespace Microsoft.Office.Interop.Excel
             Parse(Cell2 == null || Cell2 == Type.Missing ? Cell1.ToString() : Cell2.ToString(), out r2, out c2);
             return new Range(this, Math.Min(r1, r2), Math.Min(c1, c2), Math.Max(r1, r2), Math.Max(c1, c2));
         }
-
-        public object this[int row, int col] { get { return Get(row, col); } }
     }
 
     public class Sheets

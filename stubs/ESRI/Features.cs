@@ -94,13 +94,7 @@ namespace ESRI.ArcGIS.DataSourcesFile
 
     public class ShapefileWorkspaceFactory : WorkspaceFactory
     {
-        public override IWorkspace OpenFromFile(string fileName, int hWnd)
-        {
-            if (!IsWorkspace(fileName)) throw new DirectoryNotFoundException("Workspace not found: " + fileName);
-            return new ShapefileWorkspace(fileName);
-        }
-
-        public override bool IsWorkspace(string fileName) { return Directory.Exists(fileName.Replace('\\', '/')); }
+        protected override IWorkspace OpenWorkspace(string fileName) { return new ShapefileWorkspace(fileName); }
     }
 
     public class ShapefileWorkspaceFactoryClass : ShapefileWorkspaceFactory { }

@@ -293,8 +293,6 @@ namespace ESRI.ArcGIS.Geodatabase
             g.Save(copyWorkspace.PathName, copyName);
             return g;
         }
-
-        public int CellAt(int row, int col) { return Cells[row * Columns + col]; }
     }
 }
 
@@ -352,21 +350,16 @@ namespace ESRI.ArcGIS.DataSourcesRaster
         }
     }
 
-    public class RasterWorkspaceFactory : IWorkspaceFactory
+    public class RasterWorkspaceFactory : WorkspaceFactory
     {
-        public IWorkspace Open(IPropertySet connectionProperties, int hWnd) { return OpenFromFile(connectionProperties.GetProperty("DATABASE").ToString(), hWnd); }
-        public IWorkspace OpenFromFile(string fileName, int hWnd)
-        {
-            if (!Directory.Exists(fileName.Replace('\\', '/'))) throw new DirectoryNotFoundException("Workspace not found: " + fileName);
-            return new RasterWorkspace(fileName);
-        }
-        public IWorkspaceName Create(string parentDirectory, string Name, IPropertySet connectionProperties, int hWnd)
+        protected override IWorkspace OpenWorkspace(string fileName) { return new RasterWorkspace(fileName); }
+
+        public override IWorkspaceName Create(string parentDirectory, string Name, IPropertySet connectionProperties, int hWnd)
         {
             string path = Path.Combine(parentDirectory.Replace('\\', '/'), Name);
             Directory.CreateDirectory(path);
             return new WorkspaceName { PathName = path.Replace('/', '\\'), Opener = () => new RasterWorkspace(path) };
         }
-        public bool IsWorkspace(string fileName) { return Directory.Exists(fileName.Replace('\\', '/')); }
     }
 
     public class RasterWorkspaceFactoryClass : RasterWorkspaceFactory { }

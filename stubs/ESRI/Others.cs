@@ -172,13 +172,21 @@ namespace ESRI.ArcGIS.Geodatabase
 
 namespace ESRI.ArcGIS.Geodatabase
 {
-    // The base of the stand-in's workspace factories: what a factory does not support fails.
+    // The base of the stand-in's workspace factories: a workspace is an existing folder (or file,
+    // where a factory says so) that the factory opens; what a factory does not support fails.
     public class WorkspaceFactory : IWorkspaceFactory
     {
         public virtual IWorkspace Open(IPropertySet connectionProperties, int hWnd) { return OpenFromFile(connectionProperties.GetProperty("DATABASE").ToString(), hWnd); }
-        public virtual IWorkspace OpenFromFile(string fileName, int hWnd) { throw new NotSupportedException("Workspace type not supported: " + fileName); }
+
+        public IWorkspace OpenFromFile(string fileName, int hWnd)
+        {
+            if (!IsWorkspace(fileName)) throw new System.IO.IOException("Workspace not found: " + fileName);
+            return OpenWorkspace(fileName);
+        }
+
+        protected virtual IWorkspace OpenWorkspace(string fileName) { throw new NotSupportedException("Workspace type not supported: " + fileName); }
         public virtual IWorkspaceName Create(string parentDirectory, string Name, IPropertySet connectionProperties, int hWnd) { throw new NotSupportedException(); }
-        public virtual bool IsWorkspace(string fileName) { return false; }
+        public virtual bool IsWorkspace(string fileName) { return System.IO.Directory.Exists(fileName.Replace('\\', '/')); }
     }
 
     public interface IFeatureClass

@@ -15,11 +15,7 @@ namespace ESRI.ArcGIS.DataSourcesGDB
 {
     public class AccessWorkspaceFactory : WorkspaceFactory
     {
-        public override IWorkspace OpenFromFile(string fileName, int hWnd)
-        {
-            if (!File.Exists(Jet.JetDatabase.LocalPath(fileName))) throw new FileNotFoundException("Personal geodatabase not found: " + fileName);
-            return new AccessWorkspace(fileName);
-        }
+        protected override IWorkspace OpenWorkspace(string fileName) { return new AccessWorkspace(fileName); }
 
         // Creates <parentDirectory>\<Name>.mdb.
         public override IWorkspaceName Create(string parentDirectory, string Name, IPropertySet connectionProperties, int hWnd)
@@ -113,13 +109,7 @@ namespace ESRI.ArcGIS.DataSourcesFile
 
     public class ArcInfoWorkspaceFactory : WorkspaceFactory
     {
-        public override IWorkspace OpenFromFile(string fileName, int hWnd)
-        {
-            if (!Directory.Exists(fileName.Replace('\\', '/'))) throw new DirectoryNotFoundException("Workspace not found: " + fileName);
-            return new ArcInfoWorkspace(fileName);
-        }
-
-        public override bool IsWorkspace(string fileName) { return Directory.Exists(fileName.Replace('\\', '/')); }
+        protected override IWorkspace OpenWorkspace(string fileName) { return new ArcInfoWorkspace(fileName); }
     }
 
     public class ArcInfoWorkspaceFactoryClass : ArcInfoWorkspaceFactory { }

@@ -140,17 +140,11 @@ namespace Jet
         // so the earlier expression is put in its place.
         private static void InlineAliases(List<Token> t)
         {
-            int depth = 0;
-            int start = -1;
             for (int i = 0; i < t.Count; i++)
-            {
-                if (t[i].Is("(")) depth++;
-                else if (t[i].Is(")")) depth--;
-                else if (t[i].Is("SELECT")) { start = i; InlineAliasesFrom(t, i, depth); }
-            }
+                if (t[i].Is("SELECT")) InlineAliasesFrom(t, i);
         }
 
-        private static void InlineAliasesFrom(List<Token> t, int select, int level)
+        private static void InlineAliasesFrom(List<Token> t, int select)
         {
             Dictionary<string, string> aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             int depth = 0;

@@ -42,18 +42,19 @@ namespace FRCC.Tests
             }
         }
     
-        // Save As: the chosen file gives the output folder and the run's name.
+        // Save As: the chosen file gives the output folder, whose name may hold a dot, and the
+        // run's name.
         [Fact]
         public void SaveAsSetsPathAndName()
         {
-            string folder = TestData.NewFolder();
+            string folder = Directory.CreateDirectory(Path.Combine(TestData.NewFolder(), "out.v1")).FullName;
             using (Ui ui = new Ui())
             {
                 FRCCForm form = new FRCCForm(FRCCRunTests.Landscape(folder));
-                ui.FileToChoose = Path.Combine(folder, "fire01");
+                ui.FileToChoose = Path.Combine(folder, "fire02");
                 Ui.Click(form, "btnSaveAs_Click");
                 Assert.Equal(folder, Ui.Get<TextBox>(form, "txtPath").Text);
-                Assert.Equal("fire01", Ui.Get<TextBox>(form, "txtFileName").Text);
+                Assert.Equal("fire02", Ui.Get<TextBox>(form, "txtFileName").Text);
             }
         }
 

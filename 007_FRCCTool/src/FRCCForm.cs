@@ -999,7 +999,7 @@ namespace FRCCTool
                 // The path group captures the folder of the executing assembly, for example
                 // "C:\Tools\FRCC\" from "C:\Tools\FRCC\FRCCTool.dll". This folder is handed to
                 // DataEditor.
-                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([\w- ]*[\\/])+)(?<filename>[\w.-]+)", RegexOptions.Compiled);
+                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([\w-. ]*[\\/])+)(?<filename>[\w.-]+)", RegexOptions.Compiled);
                 tmpPath = re.Match(System.Reflection.Assembly.GetExecutingAssembly().Location).Result("${path}");
             }
             catch (Exception ex)
@@ -1054,7 +1054,7 @@ namespace FRCCTool
                 // extension is dropped. For example, "D:\Maps\run1.txt" gives filename "run1" and
                 // path "D:\Maps\". The path group ends with a backslash, which the line after next
                 // strips.
-                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([\w- ]*[\\/])+)(?<filename>[\w-]+)", RegexOptions.Compiled);
+                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([\w-. ]*[\\/])+)(?<filename>[\w-]+)", RegexOptions.Compiled);
                 txtFileName.Text = re.Match(saveFileDialog1.FileName).Result("${filename}");
                 txtPath.Text = re.Match(saveFileDialog1.FileName).Result("${path}");
                 txtPath.Text = this.txtPath.Text.Substring(0, this.txtPath.Text.Length - 1);

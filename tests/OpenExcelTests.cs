@@ -34,7 +34,7 @@ namespace FRCC.Tests
         [Fact]
         public void MissingReportLeavesNoWorkbookOpen()
         {
-            File.WriteAllText("C:/thispath.txt", Path.Combine(TestData.NewFolder(), "none.xls") + "\n");
+            File.WriteAllText(Path.Combine(Path.GetTempPath(), "thispath.txt"), Path.Combine(TestData.NewFolder(), "none.xls") + "\n");
             using (Ui ui = new Ui())
             {
                 OpenMasterExcel excel = new OpenMasterExcel();

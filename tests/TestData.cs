@@ -7,10 +7,6 @@ namespace FRCC.Tests
     {
         public static string BinFolder { get { return Path.GetDirectoryName(typeof(FRCCTool.FRCCCommand).Assembly.Location); } }
 
-        // C:\thispath.txt, which the FRCC dialog writes, lies in a C: folder under the working
-        // folder when MONO_IOMAP is set.
-        static TestData() { Directory.CreateDirectory("C:"); }
-
         public static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "frcc" + System.Guid.NewGuid().ToString("N").Substring(0, 8));

@@ -56,6 +56,7 @@ namespace AddLocalReferences
                 pUtilities.CloseAccessDb();
                 pUtilities.ExitAccess();
             }
+            dlg.Dispose();
         }
     }
 }

@@ -46,9 +46,10 @@ namespace AddLocalReferences {
                 // The reader must be closed here, or reopening the same file for writing below
                 // would fail with a sharing violation.
                 _xr.Close() ;
-                // Version 10.0 gets the 2000/10 schema namespace and 11.0 gets the 2001 one. The
-                // match includes the quotes and trailing space, so only that exact attribute value
-                // form is replaced.
+                _xt4 = _xt1;
+                // Version 10.0 gets the 2000/10 schema namespace and 11.0 gets the 2001 one; any
+                // other version writes the text back unchanged. The match includes the quotes and
+                // trailing space, so only that exact attribute value form is replaced.
                 if (String.Equals(AccessVersion, "10.0")) {
                     _xt4 = _xt1.Replace("\"http://www.w3.org/2001/XMLSchema-instance\" ", "\"http://www.w3.org/2000/10/XMLSchema\" ");
                 }

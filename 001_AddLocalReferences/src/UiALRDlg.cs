@@ -288,7 +288,8 @@ private void btnImportFromDb_Click(object sender, EventArgs e)
     } // for i
            // On a DropDownList, setting Text selects the matching item, which also raises
            // SelectedIndexChanged.
-           cmbImportTable.Text = cmbImportTable.Items[0].ToString();
+           if (cmbImportTable.Items.Count > 0)
+             cmbImportTable.Text = cmbImportTable.Items[0].ToString();
            
            // Set initial value for table to export
            ExportTableName = cmbImportTable.Text;            

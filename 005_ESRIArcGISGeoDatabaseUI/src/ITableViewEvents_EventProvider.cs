@@ -74,6 +74,7 @@ internal sealed partial class ITableViewEvents_EventProvider : ITableViewEvents_
   {
     Monitor.Enter(this);
     try {
+        if (this.m_aEventSinkHelpers == null) return;
         Int32 count = (this.m_aEventSinkHelpers).Count;
         Int32 index = 0;
         if (index < count)
@@ -120,6 +121,7 @@ internal sealed partial class ITableViewEvents_EventProvider : ITableViewEvents_
   {
     Monitor.Enter(this);
     try {
+        if (this.m_aEventSinkHelpers == null) return;
         Int32 count = (this.m_aEventSinkHelpers).Count;
         Int32 index = 0;
         if (index < count)

@@ -73,6 +73,7 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
   {
     Monitor.Enter(this);
     try {
+        if (this.m_aEventSinkHelpers == null) return;
         Int32 count = (this.m_aEventSinkHelpers).Count;
         Int32 index = 0;
         if (index < count)
@@ -121,6 +122,7 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
   {
     Monitor.Enter(this);
     try {
+        if (this.m_aEventSinkHelpers == null) return;
         Int32 count = (this.m_aEventSinkHelpers).Count;
         Int32 index = 0;
         if (index < count)
@@ -164,6 +166,7 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
   {
     Monitor.Enter(this);
     try {
+        if (this.m_aEventSinkHelpers == null) return;
         Int32 count = (this.m_aEventSinkHelpers).Count;
         Int32 index = 0;
         if (index < count)

@@ -152,6 +152,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             {
                 lock (this)
                 {
+                    if (this.m_aEventSinkHelpers == null) return;
                     int num = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < num; i++)
                     {
@@ -208,6 +209,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             {
                 lock (this)
                 {
+                    if (this.m_aEventSinkHelpers == null) return;
                     int num = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < num; i++)
                     {
@@ -254,6 +256,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             {
                 lock (this)
                 {
+                    if (this.m_aEventSinkHelpers == null) return;
                     int num = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < num; i++)
                     {
@@ -300,6 +303,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             {
                 lock (this)
                 {
+                    if (this.m_aEventSinkHelpers == null) return;
                     int num = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < num; i++)
                     {
@@ -346,6 +350,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             {
                 lock (this)
                 {
+                    if (this.m_aEventSinkHelpers == null) return;
                     int num = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < num; i++)
                     {
@@ -392,6 +397,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             {
                 lock (this)
                 {
+                    if (this.m_aEventSinkHelpers == null) return;
                     int num = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < num; i++)
                     {
@@ -526,6 +532,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             {
                 lock (this)
                 {
+                    if (this.m_aEventSinkHelpers == null) return;
                     int num = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < num; i++)
                     {
@@ -577,6 +584,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             {
                 lock (this)
                 {
+                    if (this.m_aEventSinkHelpers == null) return;
                     int num = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < num; i++)
                     {
@@ -623,6 +631,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             {
                 lock (this)
                 {
+                    if (this.m_aEventSinkHelpers == null) return;
                     int num = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < num; i++)
                     {

@@ -568,13 +568,13 @@ namespace FRCCTool
 		public string GetNewRasterName(string sDirectory, string sNameHeader)
 		{
 			// Names start at 1. With header "g", the first unused one of g1, g2 and so on is
-			// returned. sDirectory needs a trailing separator, and only files are checked, not
-			// grid folders.
+			// returned. sDirectory needs a trailing separator; files and grid folders are both
+			// checked.
 			int count = 1;
 			
 			if (Directory.Exists(sDirectory))
 			{
-				while (File.Exists(sDirectory + sNameHeader + count))
+				while (File.Exists(sDirectory + sNameHeader + count) || Directory.Exists(sDirectory + sNameHeader + count))
 				{
 					count ++;
 				}

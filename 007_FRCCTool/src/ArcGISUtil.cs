@@ -1019,10 +1019,10 @@ namespace FRCCTool
 
         tw.WriteLine("ncols " + iGridSizeX.ToString());
         tw.WriteLine("nrows " + iGridSizeY.ToString());
-        tw.WriteLine("xllcorner " + pPrjWindow.Envelope.LowerLeft.X.ToString());
-        tw.WriteLine("YLLCORNER " + pPrjWindow.Envelope.LowerLeft.Y.ToString());
+        tw.WriteLine("xllcorner " + pPrjWindow.Envelope.LowerLeft.X.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        tw.WriteLine("YLLCORNER " + pPrjWindow.Envelope.LowerLeft.Y.ToString(System.Globalization.CultureInfo.InvariantCulture));
         // Only the X cell size is written; the ASCII format assumes square cells.
-        tw.WriteLine("cellsize " + pRProp.MeanCellSize().X.ToString());
+        tw.WriteLine("cellsize " + pRProp.MeanCellSize().X.ToString(System.Globalization.CultureInfo.InvariantCulture));
         // Cells holding 0 are read back as NoData, so 0 cannot be a real value in the array.
         tw.WriteLine("nodata_value 0");
 
@@ -1034,7 +1034,7 @@ namespace FRCCTool
           sbLine = new StringBuilder();
           for (j = 0; j < iGridSizeX; j++)
           {
-            sbLine.Append(pArray.GetValue(j, i).ToString());
+            sbLine.Append(Convert.ToString(pArray.GetValue(j, i), System.Globalization.CultureInfo.InvariantCulture));
             if (j < iGridSizeX - 1)
               sbLine.Append(" ");
           }
@@ -1073,9 +1073,9 @@ namespace FRCCTool
 
         tw.WriteLine("ncols " + iGridSizeX.ToString());
         tw.WriteLine("nrows " + iGridSizeY.ToString());
-        tw.WriteLine("xllcorner " + pPrjWindow.Envelope.LowerLeft.X.ToString());
-        tw.WriteLine("YLLCORNER " + pPrjWindow.Envelope.LowerLeft.Y.ToString());
-        tw.WriteLine("cellsize " + pRProp.MeanCellSize().X.ToString());
+        tw.WriteLine("xllcorner " + pPrjWindow.Envelope.LowerLeft.X.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        tw.WriteLine("YLLCORNER " + pPrjWindow.Envelope.LowerLeft.Y.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        tw.WriteLine("cellsize " + pRProp.MeanCellSize().X.ToString(System.Globalization.CultureInfo.InvariantCulture));
         tw.WriteLine("nodata_value 0");
 
         int i;
@@ -1086,7 +1086,7 @@ namespace FRCCTool
           sbLine = new StringBuilder();
           for (j = 0; j < iGridSizeX; j++)
           {
-            sbLine.Append(pArray.GetValue(j, i).ToString());
+            sbLine.Append(Convert.ToString(pArray.GetValue(j, i), System.Globalization.CultureInfo.InvariantCulture));
             if (j < iGridSizeX - 1)
               sbLine.Append(" ");
           }
@@ -1388,7 +1388,7 @@ namespace FRCCTool
 
     /// <summary>
     /// Exact floating-point comparison of every bound, Z and M included, so extents that differ by
-    /// rounding count as different.
+    /// rounding count as different. Unset Z and M bounds (NaN) on both sides count as equal.
     /// </summary>
     public bool ExtentEquals(IEnvelope pEnv1, IEnvelope pEnv2)
     {
@@ -1396,10 +1396,10 @@ namespace FRCCTool
         (pEnv1.XMin != pEnv2.XMin) ||
         (pEnv1.YMax != pEnv2.YMax) ||
         (pEnv1.YMin != pEnv2.YMin) ||
-        (pEnv1.ZMax != pEnv2.ZMax) ||
-        (pEnv1.ZMin != pEnv2.ZMin) ||
-        (pEnv1.MMax != pEnv2.MMax) ||
-        (pEnv1.MMin != pEnv2.MMin)
+        !pEnv1.ZMax.Equals(pEnv2.ZMax) ||
+        !pEnv1.ZMin.Equals(pEnv2.ZMin) ||
+        !pEnv1.MMax.Equals(pEnv2.MMax) ||
+        !pEnv1.MMin.Equals(pEnv2.MMin)
         )
         return false;
       else

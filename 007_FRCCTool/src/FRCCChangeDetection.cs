@@ -576,7 +576,7 @@ namespace FRCCTool
         ITable pTable = m_pUtil.getTable(m_sFRCCName);
         IGeoDataset pGeoDataset;
 
-        IMap pMap = (IMap)m_pMxDoc.ActiveView;
+        IMap pMap = m_pMxDoc.FocusMap;
         // The layer is removed and its COM object released before fields are added, so the grid
         // files are not held open by the map.
         pMap.DeleteLayer((ILayer)m_pCombineLayer);
@@ -591,7 +591,7 @@ namespace FRCCTool
 
         IRasterLayer pLayer = new RasterLayerClass();
         pLayer.CreateFromFilePath(m_sGeodatabasePath + @"\" + m_sGeodatabaseName);
-        pMap = (IMap)m_pMxDoc.ActiveView;
+        pMap = m_pMxDoc.FocusMap;
         pMap.AddLayer((ILayer)pLayer);
         IRaster pRaster = pLayer.Raster;
         pGeoDataset = (IGeoDataset)pRaster;
@@ -862,6 +862,10 @@ namespace FRCCTool
       {
         throw new Exception(e.Message);
       }
+      finally
+      {
+        if (pXmlTR != null) pXmlTR.Close();
+      }
     }
 
     /// <summary>
@@ -889,7 +893,7 @@ namespace FRCCTool
         object o = null;
         double dblCellSize = (pProps.MeanCellSize().X + pProps.MeanCellSize().Y) / 2;
         int iCellSize = (int)dblCellSize;
-        o = iCellSize;
+        o = dblCellSize;
      
         m_pUtil.setEnvironment(pReclassOp, pProps.Extent, dblCellSize, null, m_sGeodatabasePath, pProps.SpatialReference);
 
@@ -980,9 +984,9 @@ namespace FRCCTool
           pVegClassItemEdit.Type = esriArcInfoItemType.esriAIIInteger;
 
         if (pTable.Fields.get_Field(lField).Type == esriFieldType.esriFieldTypeSingle)
-          pVegClassItemEdit.NumberDecimals = pTable.Fields.get_Field(lField).Length;
+          pVegClassItemEdit.NumberDecimals = m_iNumDecimalPlaces;
         else if (pTable.Fields.get_Field(lField).Type == esriFieldType.esriFieldTypeDouble)
-          pVegClassItemEdit.NumberDecimals = pTable.Fields.get_Field(lField).Length;
+          pVegClassItemEdit.NumberDecimals = m_iNumDecimalPlaces;
         else
           pVegClassItemEdit.NumberDecimals = 0;
 
@@ -1015,7 +1019,7 @@ namespace FRCCTool
             else if (pVegClassItemEdit.Type == esriArcInfoItemType.esriAIICharacter)
               o1 = key;
           }
-          catch { }
+          catch { continue; }
 
           //o1 should be value if read from clipped grid attribute table
           try
@@ -1031,7 +1035,7 @@ namespace FRCCTool
 
         IRasterLayer pLayer = new RasterLayerClass();
         pLayer.CreateFromFilePath(m_sGeodatabasePath + @"\" + sField);
-        IMap pMap = (IMap)m_pMxDoc.ActiveView;
+        IMap pMap = m_pMxDoc.FocusMap;
         pMap.AddLayer((ILayer)pLayer);
         m_pUtil.setupUVRendererForLayerByField((ILayer)pLayer, sField);
         System.Windows.Forms.Application.DoEvents();
@@ -1070,9 +1074,9 @@ namespace FRCCTool
         object o = null;
         // Mean of the X and Y cell sizes, e.g. (30 + 30) / 2 = 30.
         double dblCellSize = (pProps.MeanCellSize().X + pProps.MeanCellSize().Y) / 2;
-        // The analysis cell size is truncated to a whole number, so 30.5 becomes 30.
+        // The analysis cell size is that mean, so 30.5 stays 30.5.
         int iCellSize = (int)dblCellSize;
-        o = iCellSize;
+        o = dblCellSize;
 
         m_pUtil.setEnvironment(pReclassOp, pProps.Extent, dblCellSize, null, m_sGeodatabasePath, pProps.SpatialReference);
         pTargetEnvironment.SetCellSize(esriRasterEnvSettingEnum.esriRasterEnvValue, ref o);
@@ -1170,11 +1174,11 @@ namespace FRCCTool
         else if (pTable.Fields.get_Field(lField).Type == esriFieldType.esriFieldTypeOID)
           pVegClassItemEdit.Type = esriArcInfoItemType.esriAIIInteger;
 
-        // For float items the source field length is used as the number of decimals.
+        // Float items get the decimal places that the values are rounded to below.
         if (pTable.Fields.get_Field(lField).Type == esriFieldType.esriFieldTypeSingle)
-          pVegClassItemEdit.NumberDecimals = pTable.Fields.get_Field(lField).Length;
+          pVegClassItemEdit.NumberDecimals = m_iNumDecimalPlaces;
         else if (pTable.Fields.get_Field(lField).Type == esriFieldType.esriFieldTypeDouble)
-          pVegClassItemEdit.NumberDecimals = pTable.Fields.get_Field(lField).Length;
+          pVegClassItemEdit.NumberDecimals = m_iNumDecimalPlaces;
         else
           pVegClassItemEdit.NumberDecimals = 0;
 
@@ -1199,8 +1203,7 @@ namespace FRCCTool
 
           try
           {
-            // If parsing the key fails, o1 keeps the value from the previous key and that value is
-            // written instead.
+            // If parsing the key fails, the row is left unlabelled.
             if (pVegClassItemEdit.Type == esriArcInfoItemType.esriAIINumber)
               o1 = int.Parse(key);
             else if (pVegClassItemEdit.Type == esriArcInfoItemType.esriAIIInteger)
@@ -1210,7 +1213,7 @@ namespace FRCCTool
             else if (pVegClassItemEdit.Type == esriArcInfoItemType.esriAIICharacter)
               o1 = key;
           }
-          catch { }
+          catch { continue; }
 
           //o1 should be value if read from clipped grid attribute table
           try
@@ -1230,7 +1233,7 @@ namespace FRCCTool
         IRasterLayer pLayer = new RasterLayerClass();
         pLayer.CreateFromFilePath(m_sGeodatabasePath + @"\" + sOutputName);
 
-        IMap pMap = (IMap)m_pMxDoc.ActiveView;
+        IMap pMap = m_pMxDoc.FocusMap;
         pMap.AddLayer((ILayer)pLayer);
         m_pUtil.setupUVRendererForLayerByField((ILayer)pLayer, sField);
         System.Windows.Forms.Application.DoEvents();

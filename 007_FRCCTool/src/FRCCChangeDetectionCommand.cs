@@ -69,6 +69,7 @@ namespace FRCCTool
             // the map cannot be edited while it is open.
             FRCCChangeDetectionForm form = new FRCCChangeDetectionForm(m_app);
             form.ShowDialog();
+            form.Dispose();
         }
     }
 }

@@ -69,6 +69,7 @@ namespace FRCCTool
             // Each click opens a fresh modal form that blocks the application until it closes.
             FRCCForm form = new FRCCForm(m_app);
             form.ShowDialog();
+            form.Dispose();
         }
     }
 }

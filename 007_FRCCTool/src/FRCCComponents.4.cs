@@ -560,17 +560,19 @@ namespace FRCCTool
             sbBuilder.Append(m_sHFR);
             sbBuilder.Append(".HFRPercent");
             sbBuilder.Append(")*100, ");
+            // At or above the reference, the difference is scaled by the current percent. For
+            // example, HFR 20 and CFR 30 give (30 - 20) / 30 * 100 = 33.33.
             sbBuilder.Append("Round(((");
             sbBuilder.Append(m_sHFR);
-            sbBuilder.Append(".HFRPercent");
+            sbBuilder.Append(".CFRPercent");
             sbBuilder.Append(" - ");
             sbBuilder.Append(m_sHFR);
-            sbBuilder.Append(".CFRPercent");
+            sbBuilder.Append(".HFRPercent");
             sbBuilder.Append(") / ");
             sbBuilder.Append(m_sHFR);
-            sbBuilder.Append(".HFRPercent");
-            sbBuilder.Append(")*100");
-            sbBuilder.Append(")), 2) AS ");
+            sbBuilder.Append(".CFRPercent");
+            sbBuilder.Append(")*100, 2");
+            sbBuilder.Append("))) AS ");
             sbBuilder.Append(m_sDifferenceColumn);
             sbBuilder.Append(" INTO ");
             sbBuilder.Append(m_sDifference);

@@ -581,10 +581,11 @@ namespace FRCCTool
 			
 			pCommandText.Append("iif(CurrentCount = 0, (0 - RefCount), (CurrentCount - RefCount))");
 			pCommandText.Append(" * ");
-			// The factor is written into the SQL as literal text, so the acreage column is the
-			// cell difference times acres per cell. For example, a difference of -10 cells at
-			// 0.22239396 acres per cell gives about -2.22 acres.
-			pCommandText.Append(dConvAreaFactor.ToString());
+			// The factor is written into the SQL as literal text with a decimal point, whatever the
+			// regional settings, so the acreage column is the cell difference times acres per cell.
+			// For example, a difference of -10 cells at 0.22239396 acres per cell gives about -2.22
+			// acres.
+			pCommandText.Append(dConvAreaFactor.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			pCommandText.Append(" AS [AcresConversion]");
 			pCommandText.Append(" INTO ");
 			if (iLevel == 1) pCommandText.Append(m_sRS1Report);
@@ -780,7 +781,7 @@ namespace FRCCTool
 				//Database the results are in
 				ESRI.ArcGIS.Geodatabase.ITable pJoinTable = m_pUtil.getTable(m_sJoin);
 				ESRI.ArcGIS.Geodatabase.IGeoDataset pCombine_geoDataset;
-				ESRI.ArcGIS.Carto.IMap pMap = (IMap)m_pMxDoc.ActiveView;
+				ESRI.ArcGIS.Carto.IMap pMap = m_pMxDoc.FocusMap;
 				
 				//******************
 				// SAVE Combine Output from raster dataset to rasterlayer
@@ -811,7 +812,7 @@ namespace FRCCTool
 				// the released combine layer, which is null from this point.
 				lo_pRasterLayer.CreateFromFilePath(m_sGeodatabasePath + "\\" + m_sGeodatabaseName);
 				
-				pMap = (IMap)m_pMxDoc.ActiveView;
+				pMap = m_pMxDoc.FocusMap;
 				pMap.AddLayer(lo_pRasterLayer);
 				
 				//********

@@ -58,15 +58,15 @@ namespace FRCCTool
 				
 				// Cell size of output raster
 				double cellSize = (pRasterProps.MeanCellSize().X + pRasterProps.MeanCellSize().Y)/2;
-				// The environment cell size is truncated to an integer. A mean of 30.0 and 29.6
-				// averages to 29.8 and becomes 29, so a grid with cells under 1 unit would get 0.
+				// The environment cell size is the mean itself, so a mean of 30.0 and 29.6 gives
+				// 29.8 and a grid with cells under 1 unit keeps them.
 				int iiSize = (int)cellSize;
-				objCellSize = iiSize;
+				objCellSize = cellSize;
 
 				m_pUtil.setEnvironment(pReOp, pRasterProps.Extent, cellSize, null, m_sGeodatabasePath, pRasterProps.SpatialReference);
 
-				// This runs after setEnvironment, so the integer cell size set here overrides
-				// whatever cell size setEnvironment applied.
+				// This runs after setEnvironment, so the cell size set here overrides whatever cell
+				// size setEnvironment applied.
 				pEnv.SetCellSize((esriRasterEnvSettingEnum.esriRasterEnvValue),ref objCellSize);            
 				IRemap pRemap;
 				INumberRemap pNumRemap = (INumberRemap)new NumberRemapClass();
@@ -176,12 +176,12 @@ namespace FRCCTool
 					pFieldEdit.Type = esriArcInfoItemType.esriItemTypeNumber;
 				else if (pInTable.Fields.get_Field(iNewFieldIndex).Type == esriFieldType.esriFieldTypeOID)
 					pFieldEdit.Type = esriArcInfoItemType.esriItemTypeInteger;
-				// For float and double fields, the source field Length is used as the decimal
-				// count. For all other types the decimal count is 0.
+				// For float and double fields, the decimal count is the number of decimal places
+				// the values are rounded to below. For all other types the decimal count is 0.
 				if (pInTable.Fields.get_Field(iNewFieldIndex).Type == esriFieldType.esriFieldTypeSingle)
-					pFieldEdit.NumberDecimals = pInTable.Fields.get_Field(iNewFieldIndex).Length;
+					pFieldEdit.NumberDecimals = m_iNumDecimalPlaces;
 				else if (pInTable.Fields.get_Field(iNewFieldIndex).Type == esriFieldType.esriFieldTypeDouble)
-					pFieldEdit.NumberDecimals = pInTable.Fields.get_Field(iNewFieldIndex).Length;
+					pFieldEdit.NumberDecimals = m_iNumDecimalPlaces;
 				else 
 					pFieldEdit.NumberDecimals = 0; 
 				pFieldEdit.Width = pInTable.Fields.get_Field(iNewFieldIndex).Length; 
@@ -217,14 +217,13 @@ namespace FRCCTool
 
 					pQF = new QueryFilterClass();
 					// The class value must parse as an integer here. A negative or unmatched class
-					// returns no row, so pOutRow is null and set_Value throws.
+					// returns no row, so pOutRow is null and the key is skipped.
 					pQF.WhereClause = "Value = " + int.Parse(pReclassifyStrings[sKey]);
 					pUCursor = pInTable.Update(pQF, false);
 					pOutRow = pUCursor.NextRow();
+					if (pOutRow == null) continue;
 
-					// If the key does not parse for a numeric item type, the exception is
-					// swallowed and oValue keeps the value from the previous pass. That earlier
-					// value is written instead.
+					// If the key does not parse for a numeric item type, the row is left as it is.
 					try
 					{
 						if (pFieldEdit.Type == esriArcInfoItemType.esriItemTypeNumber)
@@ -238,6 +237,7 @@ namespace FRCCTool
 					}
 					catch
 					{
+						continue;
 					}
 					pOutRow.set_Value(pOutRow.Fields.FindField(sField), oValue);
 					pUCursor.UpdateRow(pOutRow);
@@ -250,9 +250,8 @@ namespace FRCCTool
 				//load it into arcmap
 				IRasterLayer pRasterLayer = new RasterLayerClass();
 				pRasterLayer.CreateFromFilePath(m_sGeodatabasePath + @"\" + sField);
-				// Assumes the active view is a map, not a layout. If it is a layout, this cast
-				// throws.
-				IMap pFocusMap= (IMap)m_pMxDoc.ActiveView;
+				// The focus map takes the layer whether the map or the layout is the active view.
+				IMap pFocusMap= m_pMxDoc.FocusMap;
 				pFocusMap.AddLayer(pRasterLayer as ILayer);
 				
 				// The layer is rendered with unique values on the copied text item, so the legend
@@ -310,7 +309,7 @@ namespace FRCCTool
 				// Cell size of output raster
 				double cellSize = (pRasterProps.MeanCellSize().X + pRasterProps.MeanCellSize().Y)/2;
 				int iiSize = (int)cellSize;
-				objCellSize = iiSize;
+				objCellSize = cellSize;
 
 				m_pUtil.setEnvironment(pReOp, pRasterProps.Extent, cellSize, null, m_sGeodatabasePath, pRasterProps.SpatialReference);
 
@@ -406,9 +405,9 @@ namespace FRCCTool
 				else if (pInTable.Fields.get_Field(iNewFieldIndex).Type == esriFieldType.esriFieldTypeOID)
 					pFieldEdit.Type = esriArcInfoItemType.esriItemTypeInteger;
 				if (pInTable.Fields.get_Field(iNewFieldIndex).Type == esriFieldType.esriFieldTypeSingle)
-					pFieldEdit.NumberDecimals = pInTable.Fields.get_Field(iNewFieldIndex).Length;
+					pFieldEdit.NumberDecimals = m_iNumDecimalPlaces;
 				else if (pInTable.Fields.get_Field(iNewFieldIndex).Type == esriFieldType.esriFieldTypeDouble)
-					pFieldEdit.NumberDecimals = pInTable.Fields.get_Field(iNewFieldIndex).Length;
+					pFieldEdit.NumberDecimals = m_iNumDecimalPlaces;
 				else 
 					pFieldEdit.NumberDecimals = 0; 
 				pFieldEdit.Width = pInTable.Fields.get_Field(iNewFieldIndex).Length; 
@@ -436,10 +435,10 @@ namespace FRCCTool
 
 					pQF = new QueryFilterClass();
 					pQF.WhereClause = "Value = " + int.Parse(pReclassifyStrings[sKey]);
-					// A Value with no VAT row gives a null pOutRow, and the set_Value below
-					// throws.
+					// A Value with no VAT row gives a null pOutRow, and the key is skipped.
 					ICursor pUCursor = pInTable.Update(pQF, false);
 					pOutRow = pUCursor.NextRow();
+					if (pOutRow == null) continue;
 
 					try
 					{
@@ -454,6 +453,7 @@ namespace FRCCTool
 					}
 					catch
 					{
+						continue;
 					}
 					pOutRow.set_Value(pOutRow.Fields.FindField(sField), oValue);
 					pUCursor.UpdateRow(pOutRow);
@@ -462,7 +462,7 @@ namespace FRCCTool
 				//load it into arcmap
 				IRasterLayer pRasterLayer = new RasterLayerClass();
 				pRasterLayer.CreateFromFilePath(m_sGeodatabasePath + @"\" + sField);
-				IMap pFocusMap= (IMap)m_pMxDoc.ActiveView;
+				IMap pFocusMap= m_pMxDoc.FocusMap;
 				pFocusMap.AddLayer(pRasterLayer as ILayer);
 				
 				// Only the renderer call differs from the first overload: the named color ramp is
@@ -515,7 +515,7 @@ namespace FRCCTool
 				// Cell size of output raster
 				double cellSize = (pRasterProps.MeanCellSize().X + pRasterProps.MeanCellSize().Y)/2;
 				int iiSize = (int)cellSize;
-				objCellSize = iiSize;
+				objCellSize = cellSize;
 
 				m_pUtil.setEnvironment(pReOp, pRasterProps.Extent, cellSize, null, m_sGeodatabasePath, pRasterProps.SpatialReference);
 
@@ -609,9 +609,9 @@ namespace FRCCTool
 				else if (pInTable.Fields.get_Field(iNewFieldIndex).Type == esriFieldType.esriFieldTypeOID)
 					pFieldEdit.Type = esriArcInfoItemType.esriItemTypeInteger;
 				if (pInTable.Fields.get_Field(iNewFieldIndex).Type == esriFieldType.esriFieldTypeSingle)
-					pFieldEdit.NumberDecimals = pInTable.Fields.get_Field(iNewFieldIndex).Length;
+					pFieldEdit.NumberDecimals = m_iNumDecimalPlaces;
 				else if (pInTable.Fields.get_Field(iNewFieldIndex).Type == esriFieldType.esriFieldTypeDouble)
-					pFieldEdit.NumberDecimals = pInTable.Fields.get_Field(iNewFieldIndex).Length;
+					pFieldEdit.NumberDecimals = m_iNumDecimalPlaces;
 				else 
 					pFieldEdit.NumberDecimals = 0; 
 				pFieldEdit.Width = pInTable.Fields.get_Field(iNewFieldIndex).Length; 
@@ -640,9 +640,10 @@ namespace FRCCTool
 					pQF = new QueryFilterClass();
 					pQF.WhereClause = "Value = " + int.Parse(pReclassifyStrings[sKey]);
 					// The class value taken from the dictionary must be an integer that exists as
-					// a Value in the new VAT. Otherwise no row is returned and set_Value throws.
+					// a Value in the new VAT. Otherwise no row is returned and the key is skipped.
 					ICursor pUCursor = pInTable.Update(pQF, false);
 					pOutRow = pUCursor.NextRow();
+					if (pOutRow == null) continue;
 
 					try
 					{
@@ -657,6 +658,7 @@ namespace FRCCTool
 					}
 					catch
 					{
+						continue;
 					}
 					pOutRow.set_Value(pOutRow.Fields.FindField(sField), oValue);
 					pUCursor.UpdateRow(pOutRow);
@@ -665,7 +667,7 @@ namespace FRCCTool
 				//load it into arcmap
 				IRasterLayer pRasterLayer = new RasterLayerClass();
 				pRasterLayer.CreateFromFilePath(m_sGeodatabasePath + @"\" + sField);
-				IMap pFocusMap= (IMap)m_pMxDoc.ActiveView;
+				IMap pFocusMap= m_pMxDoc.FocusMap;
 				pFocusMap.AddLayer(pRasterLayer as ILayer);
 				
 				// bInvert only affects how setupUVRendererForLayerByField applies the ramp. The

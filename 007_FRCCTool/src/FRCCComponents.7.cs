@@ -64,13 +64,13 @@ namespace FRCCTool {
                 IRasterAnalysisEnvironment pEnv = (IRasterAnalysisEnvironment)pReclassOp;
                 IRasterProps pRasterProps = (IRasterProps)pRaster;
                 // The cell size is the mean of the X and Y cell sizes, for example (30 + 30) / 2 =
-                // 30. The environment is then set with the truncated integer, so 30.7 becomes 30.
+                // 30. The environment is then set with that mean, so 30.7 stays 30.7.
                 double dCellSize = (pRasterProps.MeanCellSize().X + pRasterProps.MeanCellSize().Y)/2.0;
                 int iCellSize = (int)dCellSize;
-                object cellsize = iCellSize;
+                object cellsize = dCellSize;
                 m_pUtil.setEnvironment(pReclassOp ,pRasterProps.Extent, dCellSize, null, m_sGeodatabasePath, pRasterProps.SpatialReference);
-                // This runs after setEnvironment and replaces the cell size it set with the
-                // truncated integer value.
+                // This runs after setEnvironment and replaces the cell size it set with the mean
+                // value.
                 pEnv.SetCellSize(esriRasterEnvSettingEnum.esriRasterEnvValue,ref cellsize);
                 IRemap pRemap;
                 INumberRemap pNumRemap = new NumberRemapClass();
@@ -170,12 +170,12 @@ namespace FRCCTool {
                     pArcInfoItemEdit.Type = esriArcInfoItemType.esriArcInfoItemTypeCharacter;
                 else if (pTable.Fields.get_Field(iTargetFieldId).Type == esriFieldType.esriFieldTypeOID)
                     pArcInfoItemEdit.Type = esriArcInfoItemType.esriArcInfoItemTypeInteger;
-                // For float items the field length is reused as the decimal count, and every other
-                // type gets zero decimals.
+                // Float items get the decimal places that the values are rounded to below, and
+                // every other type gets zero decimals.
                 if (pTable.Fields.get_Field(iTargetFieldId).Type == esriFieldType.esriFieldTypeSingle)
-                    pArcInfoItemEdit.NumberDecimals = pTable.Fields.get_Field(iTargetFieldId).Length;
+                    pArcInfoItemEdit.NumberDecimals = m_iNumDecimalPlaces;
                 else if (pTable.Fields.get_Field(iTargetFieldId).Type == esriFieldType.esriFieldTypeDouble)
-                    pArcInfoItemEdit.NumberDecimals = pTable.Fields.get_Field(iTargetFieldId).Length;
+                    pArcInfoItemEdit.NumberDecimals = m_iNumDecimalPlaces;
                 else
                     pArcInfoItemEdit.NumberDecimals = 0;
                 pArcInfoItemEdit.Width = pTable.Fields.get_Field(iTargetFieldId).Length;
@@ -204,14 +204,13 @@ namespace FRCCTool {
                     // key written wins.
                     pQueryFilter.WhereClause = "Value = " + pReclassifyStrings[key];
                     pTargetCursor = pTable.Update(pQueryFilter, false);
-                    // If no cell received this class code the cursor returns null, and the
-                    // set_Value below then throws.
+                    // If no cell received this class code the cursor returns null, and the key is
+                    // skipped.
                     pRow = pTargetCursor.NextRow();
+                    if (pRow == null) continue;
                     //set new value to value stored in string by type
                     try {
-                        // A key that fails to parse for the item type is swallowed, and
-                        // oFieldValue keeps whatever it held before. That may be the previous
-                        // key's value or a leftover from the first loop.
+                        // A key that fails to parse for the item type leaves the row as it is.
                         if (pArcInfoItemEdit.Type == esriArcInfoItemType.esriArcInfoItemTypeNumber)
                             oFieldValue = (object)int.Parse(key);
                         else if (pArcInfoItemEdit.Type == esriArcInfoItemType.esriArcInfoItemTypeInteger)
@@ -221,6 +220,7 @@ namespace FRCCTool {
                         else if (pArcInfoItemEdit.Type == esriArcInfoItemType.esriArcInfoItemTypeCharacter)
                             oFieldValue = (object)key;
                     } catch {
+                        continue;
                     }
                     pRow.set_Value(pRow.Fields.FindField(sField), oFieldValue);
                     pTargetCursor.UpdateRow(pRow);
@@ -230,7 +230,7 @@ namespace FRCCTool {
                 // The layer path assumes makePermanentGrid wrote the grid as sField directly under
                 // m_sGeodatabasePath.
                 pRasterLayer.CreateFromFilePath(m_sGeodatabasePath + "\\" + sField);
-                IMap pMap = (IMap)m_pMxDoc.ActiveView;
+                IMap pMap = m_pMxDoc.FocusMap;
                 pMap.AddLayer((ILayer)pRasterLayer); 
                 m_pUtil.setupUVRendererForLayerByField((ILayer)pRasterLayer, sField, sColorRampName, bInvert, sNullValue);
             } catch (Exception exc) {

@@ -34,6 +34,8 @@ namespace FRCCTool
            
             int nSize = stateClasses.Length;
             double acreResult = 0, acreValue = 0;
+            Excel.Application pxlApp = null;
+            OleDbConnection oleConn = null;
 
             try
             {
@@ -52,7 +54,7 @@ namespace FRCCTool
                 System.GC.Collect();
 
                 //Lets get on Excel... Let's pound nail in the coffin!
-                Excel.Application pxlApp = new Excel.ApplicationClass();
+                pxlApp = new Excel.ApplicationClass();
                 if (pxlApp == null)
                     throw new Exception("Unable to start Excel");
 
@@ -104,7 +106,7 @@ namespace FRCCTool
 
                 // Jet 4.0 is a 32-bit-only provider, so this connection opens only when the
                 // process runs as 32-bit.
-                OleDbConnection oleConn = new OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + m_sGeodatabasePath + @"\" + m_sGeodatabaseName + @".mdb");
+                oleConn = new OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + m_sGeodatabasePath + @"\" + m_sGeodatabaseName + @".mdb");
                 oleConn.Open();
                 OleDbCommand oleCmd = oleConn.CreateCommand();
                 // Closing brackets in the table name are doubled so the name stays a single quoted
@@ -167,7 +169,7 @@ namespace FRCCTool
                         }
 
                         //This is to account for bps getting names differently
-                        if ((refValues != null) && (refValues[1] == values[1]))
+                        if ((refValues != null) && object.Equals(refValues[1], values[1]))
                         {
                             mukey = strStCl;
                         }
@@ -502,7 +504,7 @@ namespace FRCCTool
                                 values.CopyTo(refValues, 0);
                             }
 
-                            if ((refValues != null) && (refValues[1] == values[1]))
+                            if ((refValues != null) && object.Equals(refValues[1], values[1]))
                             {
                                 mukey = strStCl;
                             }
@@ -785,7 +787,7 @@ namespace FRCCTool
                                 values.CopyTo(refValues, 0);
                             }
 
-                            if ((refValues != null) && (refValues[1] == values[1]))
+                            if ((refValues != null) && object.Equals(refValues[1], values[1]))
                             {
                                 mukey = strStCl;
                             }
@@ -1089,6 +1091,9 @@ namespace FRCCTool
 
             catch (Exception e)
             {
+                // The database and the hidden Excel are let go before the failure is reported.
+                if (oleConn != null) oleConn.Close();
+                if (pxlApp != null) { pxlApp.DisplayAlerts = false; pxlApp.Quit(); }
                 // Any failure is rethrown as a plain Exception carrying only the inner message
                 // text. Its stack trace and type are not kept.
                 throw new Exception("Error building Excel report. FRCCComponents 8340 " + e.Message);

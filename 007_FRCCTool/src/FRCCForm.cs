@@ -132,6 +132,7 @@ namespace FRCCTool
                 {
                     components.Dispose();
                 }
+                if (m_ToolTips != null) m_ToolTips.Dispose();
             }
             base.Dispose( disposing );
         }
@@ -614,7 +615,7 @@ namespace FRCCTool
         private void SetupToolTips()
         {
             // The tooltip object is created here rather than in InitializeComponent, so it is not
-            // added to components.
+            // added to components; Dispose releases it.
             m_ToolTips = new System.Windows.Forms.ToolTip();
             m_ToolTips.AutoPopDelay = 5000;
             m_ToolTips.InitialDelay = 10;
@@ -831,22 +832,23 @@ namespace FRCCTool
 		/// </summary>
 		private void saveInputs()
 		{
+			XmlTextWriter xtw = null;
 			try
 			{
                 StreamWriter sw;
-                XmlTextWriter xtw;
 
-                // The text file with the .xls path is written only when the output folder does not
-                // exist yet. Reusing an existing folder leaves that file as it is.
+                // The output folder is created when it does not exist yet. The text file with the
+                // .xls path of this run is written in the user's temporary folder, which a user
+                // without administrator rights may write to, for every run.
                 if (!System.IO.Directory.Exists(this.txtPath.Text + "\\" + this.txtFileName.Text))
                 {
                     System.IO.Directory.CreateDirectory(this.txtPath.Text + "\\" + this.txtFileName.Text);
-
-                    if (System.IO.File.Exists("C:\\thispath.txt")) { System.IO.File.Delete("C:\\thispath.txt"); }
-                    sw = System.IO.File.CreateText("C:\\thispath.txt");
-                    sw.WriteLine(this.txtPath.Text + "\\" + this.txtFileName.Text + "\\" + this.txtFileName.Text + ".xls");
-                    sw.Close();
                 }
+                string sThisPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "thispath.txt");
+                if (System.IO.File.Exists(sThisPath)) { System.IO.File.Delete(sThisPath); }
+                sw = System.IO.File.CreateText(sThisPath);
+                sw.WriteLine(this.txtPath.Text + "\\" + this.txtFileName.Text + "\\" + this.txtFileName.Text + ".xls");
+                sw.Close();
 
                 // The settings go to <folder>\<name>.xml. For example, path "D:\runs" and name
                 // "fire01" give D:\runs\fire01\fire01.xml. With a null encoding the writer uses
@@ -909,6 +911,7 @@ namespace FRCCTool
 			}
 			catch(Exception ex)
 			{
+				if (xtw != null) xtw.Close();
 				throw new Exception("Error saving inputs. " + ex.Message);
 			}
 		}
@@ -999,7 +1002,7 @@ namespace FRCCTool
                 // The path group captures the folder of the executing assembly, for example
                 // "C:\Tools\FRCC\" from "C:\Tools\FRCC\FRCCTool.dll". This folder is handed to
                 // DataEditor.
-                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([\w-. ]*[\\/])+)(?<filename>[\w.-]+)", RegexOptions.Compiled);
+                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([^\\/]*[\\/])+)(?<filename>[\w.-]+)", RegexOptions.Compiled);
                 tmpPath = re.Match(System.Reflection.Assembly.GetExecutingAssembly().Location).Result("${path}");
             }
             catch (Exception ex)
@@ -1054,7 +1057,7 @@ namespace FRCCTool
                 // extension is dropped. For example, "D:\Maps\run1.txt" gives filename "run1" and
                 // path "D:\Maps\". The path group ends with a backslash, which the line after next
                 // strips.
-                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([\w-. ]*[\\/])+)(?<filename>[\w-]+)", RegexOptions.Compiled);
+                Regex re = new Regex(@"(?<path>([A-Za-z]:)?([^\\/]*[\\/])+)(?<filename>[\w-]+)", RegexOptions.Compiled);
                 txtFileName.Text = re.Match(saveFileDialog1.FileName).Result("${filename}");
                 txtPath.Text = re.Match(saveFileDialog1.FileName).Result("${path}");
                 txtPath.Text = this.txtPath.Text.Substring(0, this.txtPath.Text.Length - 1);

@@ -39,9 +39,8 @@ namespace FRCCTool
 
 		public override string ToString()
 		{
-			// Formats as Name:FromTable.FromItem->ToTable.ToItem, with an unmatched ")" at the
-			// end.
-			return string.Format("{0}:{1}.{2}->{3}.{4})", 
+			// Formats as Name:FromTable.FromItem->ToTable.ToItem.
+			return string.Format("{0}:{1}.{2}->{3}.{4}", 
 				Name, FromTable, FromItem, ToTable, ToItem);
 		}
 	}

@@ -9,9 +9,10 @@ namespace OpenMasterExcelSpreadsheet
     public partial class OpenMasterExcel
     {
         /// <summary>
-        /// The FRCC tool writes the path of the workbook of its last run into this file.
+        /// The FRCC tool writes the path of the workbook of its last run into this file in the
+        /// user's temporary folder.
         /// </summary>
-        private const string ThisPathFile = @"C:\thispath.txt";
+        private static readonly string ThisPathFile = Path.Combine(Path.GetTempPath(), "thispath.txt");
 
         /// <summary>
         /// Attaches to an Excel that is already running; when none is, starts a new one.
@@ -33,7 +34,7 @@ namespace OpenMasterExcelSpreadsheet
         }
 
         /// <summary>
-        /// Opens the workbook named in C:\thispath.txt; on failure shows why and leaves
+        /// Opens the workbook named in thispath.txt; on failure shows why and leaves
         /// m_FileIsOpen false.
         /// </summary>
         private void OpenExcelWorkbook()

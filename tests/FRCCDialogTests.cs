@@ -42,12 +42,12 @@ namespace FRCC.Tests
             }
         }
     
-        // Save As: the chosen file gives the output folder, whose name may hold a dot, and the
-        // run's name.
+        // Save As: the chosen file gives the output folder, whose name may hold a dot and
+        // parentheses, and the run's name.
         [Fact]
         public void SaveAsSetsPathAndName()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(TestData.NewFolder(), "out.v1")).FullName;
+            string folder = Directory.CreateDirectory(Path.Combine(TestData.NewFolder(), "out (old).v1")).FullName;
             using (Ui ui = new Ui())
             {
                 FRCCForm form = new FRCCForm(FRCCRunTests.Landscape(folder));

@@ -78,6 +78,26 @@ namespace FRCC.Tests
             Assert.Equal("North", sheet.get_Range("A2", "A2").Value);
         }
 
+        // Regional settings with a decimal comma: the report table's acreage is still the cell
+        // difference times acres per 30 m cell, (2 - 0.6) * 900 * 0.0002471044 for North, 10010, A.
+        [Fact]
+        public void DecimalCommaKeepsTheAcreage()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                string folder = TestData.NewFolder();
+                Run(folder, "run4");
+                ITable report = ((ESRI.ArcGIS.Geodatabase.IFeatureWorkspace)new ESRI.ArcGIS.DataSourcesGDB.AccessWorkspaceFactoryClass()
+                    .OpenFromFile(Path.Combine(folder, "run4", "run4.mdb"), 0)).OpenTable("RS1Report");
+                IRow row = report.Search(null, false).NextRow();
+                Assert.Equal("North 10010 A", Value(row, "RS") + " " + Value(row, "Bps") + " " + Value(row, "VegClass"));
+                Assert.Equal(0.311351544, (double)Value(row, "AcresConversion"), 6);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
         public static IRow Row(ITable table, string unit, string bps, string sclass)
         {
             ICursor cursor = table.Search(null, false);

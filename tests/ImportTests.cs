@@ -38,6 +38,24 @@ namespace FRCC.Tests
             }
         }
 
+        // A database without tables lists none, and OK asks for a table.
+        [Fact]
+        public void DatabaseWithoutTablesListsNone()
+        {
+            string mdb = Path.Combine(TestData.NewFolder(), "empty.mdb");
+            Jet.JetDatabase.Create(mdb);
+            using (Ui ui = new Ui())
+            {
+                UiALRDlg dlg = new UiALRDlg(new MxApplication());
+                Ui.Click(dlg, "UiALRDlg_Load");
+                ui.FileToChoose = mdb;
+                Ui.Click(dlg, "btnImportFromDb_Click");
+                Assert.Equal("", dlg.ExportTableName);
+                Ui.Click(dlg, "btnOK_Click");
+                Assert.Equal(new[] { "Import Local Reference Data: Select an Access database and the table to import." }, ui.Messages);
+            }
+        }
+
         // Cancel before anything was browsed closes without a database or Access to close.
         [Fact]
         public void CancelBeforeBrowsingCloses()

@@ -1919,7 +1919,7 @@ namespace FRCCTool
       for (k = 1; k <= iTotal; k += iTotal / iMax)
         RandFeats.Add(k);
       // Ids are queried in batches of up to 250 to keep each IN clause a manageable length.
-      for (B = 0; B < (RandFeats.Count - 1); B = B + 250)
+      for (B = 0; B < RandFeats.Count; B = B + 250)
       {
         maxTries = Math.Min(RandFeats.Count - B, 250);
         string sWhere = fString + " IN(";
@@ -1958,8 +1958,9 @@ namespace FRCCTool
     }
 
     /// <summary>
-    /// Point layers: (extent area / point count) squared. Example: a 1000 by 1000 extent with 100
-    /// points gives 10000 squared, 1e8. An empty class or extent gives 1000.
+    /// Point layers: the square root of (extent area / point count), a length. Example: a 1000 by
+    /// 1000 extent with 100 points gives the square root of 10000, 100. An empty class or extent
+    /// gives 1000.
     /// </summary>
     private double DefaultIndexGridPoint(IFeatureClass pInFC)
     {
@@ -1971,7 +1972,7 @@ namespace FRCCTool
         return 1000.0d; //Should really never happen
       // Simple average density estimate
       double dArea = pExtent.Height * pExtent.Width;
-      return Math.Pow(dArea / iCount, 2.0d);
+      return Math.Pow(dArea / iCount, 0.5d);
     }
 
     /// <summary>
@@ -2411,7 +2412,7 @@ namespace FRCCTool
       {
         // There is an upper limit on joins in local data sources
         // in which case we should break the join and join table to the new (last) join
-        if (pRelDisplay.RelationshipClass == null)
+        if (pRelDisplay != null && pRelDisplay.RelationshipClass == null)
         {
           foreach (JoinInfo p in pJoins)
             this.createJoinTableToLayer(p.Name, getTable(p.FromTable), getLayer(p.ToTable), p.FromItem, p.ToItem);

@@ -364,10 +364,10 @@ namespace FRCCTool
 					if(pRasterProps.MeanCellSize().Y > maxYcell) maxYcell = pRasterProps.MeanCellSize().Y;
 				}
 				// add the X and Y extents to minima and maxima based upon the intersection
-				dMinima[m_pInputLayers.Count] = pRasterProps.Extent.XMin;
-				dMinima[m_pInputLayers.Count + 1] = pRasterProps.Extent.YMin;
-				dMaxima[m_pInputLayers.Count] = pRasterProps.Extent.XMax;
-				dMaxima[m_pInputLayers.Count + 1] = pRasterProps.Extent.YMax;
+				dMinima[m_pInputLayers.Count] = pEnv.XMin;
+				dMinima[m_pInputLayers.Count + 1] = pEnv.YMin;
+				dMaxima[m_pInputLayers.Count] = pEnv.XMax;
+				dMaxima[m_pInputLayers.Count + 1] = pEnv.YMax;
 
 				// create new raw pixels out of the output raster
 				pRasterProps = (IRasterProps)pOutRaster;
@@ -425,9 +425,9 @@ namespace FRCCTool
 							pPointMask.X = dblx + (pix_size_x*i + halfCell);
 							pPointMask.Y = y - System.Math.Abs(pix_size_x*j+halfCell);
 						}
-						// Progress is i*j over the cell count, so it stays at 0 for the whole
-						// first row and first column and reaches 100 only at the last cell.
-						m_iProgress = (int)(i*j/((double)pBlock.Width*(double)pBlock.Height)*100);
+						// Progress is the cells done over the cell count, so it reaches 100 at the
+						// last cell.
+						m_iProgress = (int)((j*(double)pBlock.Width+i+1)/((double)pBlock.Width*(double)pBlock.Height)*100);
 						if (m_iProgress > m_pProgressBar.Value) m_pProgressBar.PerformStep();
 					}
 				}
@@ -462,24 +462,30 @@ namespace FRCCTool
 		private void AddQuery (string sQueryName, string sQuery)
 		{
 			// Each call opens and closes the shared connection; a call while it is already open
-			// throws, and an exception between Open and Close leaves it open.
+			// throws. It is closed also when the query fails.
 			m_pConnection.Open();
-			OleDbCommand pCommand = m_pConnection.CreateCommand();
-			pCommand.CommandText = sQuery;
-			pCommand.CommandType = System.Data.CommandType.Text;
-			pCommand.ExecuteNonQuery();
-			m_pConnection.Close();
+			try
+			{
+				OleDbCommand pCommand = m_pConnection.CreateCommand();
+				pCommand.CommandText = sQuery;
+				pCommand.CommandType = System.Data.CommandType.Text;
+				pCommand.ExecuteNonQuery();
+			}
+			finally { m_pConnection.Close(); }
 		}
 
 		// Private Subroutines - A current method for executing queries to a personal geodatabase
 		private void RunQuery (string sQuery)
 		{
 			m_pConnection.Open();
-			OleDbCommand pCommand = m_pConnection.CreateCommand();
-			pCommand.CommandText = sQuery;
-			pCommand.CommandType = System.Data.CommandType.Text;
-			pCommand.ExecuteNonQuery();
-			m_pConnection.Close();
+			try
+			{
+				OleDbCommand pCommand = m_pConnection.CreateCommand();
+				pCommand.CommandText = sQuery;
+				pCommand.CommandType = System.Data.CommandType.Text;
+				pCommand.ExecuteNonQuery();
+			}
+			finally { m_pConnection.Close(); }
 		}
 
 		// Returns the connection string to the reference conditions database
@@ -525,6 +531,7 @@ namespace FRCCTool
 				pCon.Open( GetConnectionString(), "", "", 0);
 				pCatalog.ActiveConnection = pCon;
 				pAL = pUtil.TableCollection(ref pCatalog);
+				pCon.Close();
 
 
 				System.Collections.ArrayList pAL2 = new System.Collections.ArrayList(1);

@@ -377,13 +377,16 @@ namespace FRCCTool
     private void RunQuery(string sQuery)
     {
       m_pConnection.Open();
-      OleDbCommand cmdBdSelect = m_pConnection.CreateCommand();
-      cmdBdSelect.CommandText = sQuery;
-      cmdBdSelect.CommandType = CommandType.Text;
-      // SELECT ... INTO creates a new table, so running a query a second time against the same
-      // database fails because the table already exists.
-      cmdBdSelect.ExecuteNonQuery();
-      m_pConnection.Close();
+      try
+      {
+        OleDbCommand cmdBdSelect = m_pConnection.CreateCommand();
+        cmdBdSelect.CommandText = sQuery;
+        cmdBdSelect.CommandType = CommandType.Text;
+        // SELECT ... INTO creates a new table, so running a query a second time against the same
+        // database fails because the table already exists; the connection is closed all the same.
+        cmdBdSelect.ExecuteNonQuery();
+      }
+      finally { m_pConnection.Close(); }
     }
 
     /// <summary>

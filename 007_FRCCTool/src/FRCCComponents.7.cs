@@ -248,30 +248,33 @@ namespace FRCCTool {
             bool bCheck = true;
             OleDbConnection pOLeConnection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + Path + @"\refcon.mdb");
             pOLeConnection.Open();
-            OleDbCommand pOleCommand = pOLeConnection.CreateCommand();
-            string sTestString;
-            // Any ] in the table name is doubled so it cannot close the bracketed identifier
-            // early. A null reference condition becomes an empty name, which the query then
-            // rejects.
-            sTestString = "SELECT * FROM [" + (this.m_sReferenceCondition ?? "").Replace("]", "]]") + "]";
-            pOleCommand.CommandText = sTestString;
-            pOleCommand.CommandType = CommandType.Text;
-            OleDbDataReader pReader;
-            pReader = pOleCommand.ExecuteReader();
-            // GetSchemaTable gives one row per result column, so rows are not needed, only the
-            // schema.
-            DataTable pDataTable = pReader.GetSchemaTable();
-            DataRowCollection pDataRowCol = pDataTable.Rows;
-            mRefconFieldNames = new ArrayList();
-            string sFieldName;
-            foreach (DataRow pRow in pDataRowCol)
+            try
             {
-                sFieldName = (String)pRow["ColumnName"];
-                mRefconFieldNames.Add(sFieldName);
+                OleDbCommand pOleCommand = pOLeConnection.CreateCommand();
+                string sTestString;
+                // Any ] in the table name is doubled so it cannot close the bracketed identifier
+                // early. A null reference condition becomes an empty name, which the query then
+                // rejects.
+                sTestString = "SELECT * FROM [" + (this.m_sReferenceCondition ?? "").Replace("]", "]]") + "]";
+                pOleCommand.CommandText = sTestString;
+                pOleCommand.CommandType = CommandType.Text;
+                OleDbDataReader pReader;
+                pReader = pOleCommand.ExecuteReader();
+                // GetSchemaTable gives one row per result column, so rows are not needed, only the
+                // schema.
+                DataTable pDataTable = pReader.GetSchemaTable();
+                DataRowCollection pDataRowCol = pDataTable.Rows;
+                mRefconFieldNames = new ArrayList();
+                string sFieldName;
+                foreach (DataRow pRow in pDataRowCol)
+                {
+                    sFieldName = (String)pRow["ColumnName"];
+                    mRefconFieldNames.Add(sFieldName);
+                }
+                pReader.Close();
             }
-            // The reader and connection are closed only on success, and an exception leaves the
-            // connection open.
-            pOLeConnection.Close();
+            // The connection is closed whether the read succeeds or throws.
+            finally { pOLeConnection.Close(); }
             return bCheck;
         }
         #endregion private

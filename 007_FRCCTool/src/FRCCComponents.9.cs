@@ -38,9 +38,10 @@ namespace FRCCTool
 		{
 
 			StringDictionary pRefConHash = new StringDictionary();
+			OleDbConnection con = null;
 			try {
 				object[] obj = null;
-				OleDbConnection con =
+				con =
 					new OleDbConnection(
 						"Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + m_sGeodatabasePath + @"\" + m_sGeodatabaseName + ".mdb"
 					);
@@ -74,6 +75,7 @@ namespace FRCCTool
 
 			}
 			catch (Exception ex) {
+				if (con != null) con.Close();
 				// Wraps any failure, including a row with fewer than eight columns, and keeps only
 				// the inner message.
 				throw new Exception("Error reading reference condition table. " + ex.Message );
@@ -99,17 +101,20 @@ namespace FRCCTool
 		}
 		/// <summary>
 		/// Opens and closes the connection it is given, so the caller must pass it closed. If the
-		/// query throws, the connection is left open.
+		/// query throws, the connection is closed as well.
 		/// </summary>
 		private object RunScalarQuery(string sQuery, OleDbConnection pConnection)
 		{
 			pConnection.Open();
-			OleDbCommand cmd = pConnection.CreateCommand();
-			cmd.CommandText = sQuery;
-			cmd.CommandType = System.Data.CommandType.Text;
-			object pObj = cmd.ExecuteScalar();
-			pConnection.Close();
-			return pObj;
+			try
+			{
+				OleDbCommand cmd = pConnection.CreateCommand();
+				cmd.CommandText = sQuery;
+				cmd.CommandType = System.Data.CommandType.Text;
+				object pObj = cmd.ExecuteScalar();
+				return pObj;
+			}
+			finally { pConnection.Close(); }
 		}
 		private bool checkHierarchyLevel()
 		{
@@ -147,19 +152,22 @@ namespace FRCCTool
 		{
 			ArrayList pItemList = new ArrayList();
 			pConnection.Open();
-			OleDbCommand cmd = pConnection.CreateCommand();
-			cmd.CommandText = sQuery;
-			cmd.CommandType = System.Data.CommandType.Text;
-			System.Data.OleDb.OleDbDataReader rdr = cmd.ExecuteReader();
-			while (rdr.Read())
+			try
 			{
-				// Values are trimmed and lowercased before they are compared with raster values.
-				// Blank rows are dropped, and a null value throws.
-				string sItem = (rdr.GetString(0)).Trim().ToLower();
-				if ( sItem != "" )
-					pItemList.Add( sItem );
+				OleDbCommand cmd = pConnection.CreateCommand();
+				cmd.CommandText = sQuery;
+				cmd.CommandType = System.Data.CommandType.Text;
+				System.Data.OleDb.OleDbDataReader rdr = cmd.ExecuteReader();
+				while (rdr.Read())
+				{
+					// Values are trimmed and lowercased before they are compared with raster values.
+					// Blank rows are dropped, and a null value throws after the connection is closed.
+					string sItem = (rdr.GetString(0)).Trim().ToLower();
+					if ( sItem != "" )
+						pItemList.Add( sItem );
+				}
 			}
-			pConnection.Close();
+			finally { pConnection.Close(); }
 			return pItemList;
 		}
 		private bool checkBps()

@@ -79,13 +79,20 @@ namespace FRCCTool
                 //Gets all the excel process on the machine, can be potentially bad if people have already started a working excel process but that process is 
                 //not used for this tool. It only needs to eliminate old excel processes that are stale and have no real use since it could not finish its job
                 //Hence the name, 'busted rodeo'land'
+                //A process that ends while the list is walked has no name any more and is passed over.
                 for (int i = 0; i <= prs.GetUpperBound(0); i++)
-                    if (prs[i].ProcessName == "EXCEL")
-                        if (prs[i].MainWindowHandle.ToString() == "0")
-                        {
-                            myXlPid = prs[i].Id;
-                            break;
-                        }
+                    try
+                    {
+                        if (prs[i].ProcessName == "EXCEL")
+                            if (prs[i].MainWindowHandle.ToString() == "0")
+                            {
+                                myXlPid = prs[i].Id;
+                                break;
+                            }
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
 
                 //Sheet 1
                 Excel.Worksheet worksheet = (Excel.Worksheet)pxlSheets.get_Item(1);

@@ -38,9 +38,10 @@ namespace FRCC.Tests
             }
         }
 
-        // A database without tables lists none, and OK asks for a table.
+        // A database without tables lists none, and OK asks for a table; a name with no file
+        // behind it, which later browses accept, is reported.
         [Fact]
-        public void DatabaseWithoutTablesListsNone()
+        public void EmptyOrMissingDatabaseIsReported()
         {
             string mdb = Path.Combine(TestData.NewFolder(), "empty.mdb");
             Jet.JetDatabase.Create(mdb);
@@ -53,6 +54,9 @@ namespace FRCC.Tests
                 Assert.Equal("", dlg.ExportTableName);
                 Ui.Click(dlg, "btnOK_Click");
                 Assert.Equal(new[] { "Import Local Reference Data: Select an Access database and the table to import." }, ui.Messages);
+                ui.FileToChoose = Path.Combine(Path.GetDirectoryName(mdb), "none.mdb");
+                Ui.Click(dlg, "btnImportFromDb_Click");
+                Assert.Contains("Could not find file", ui.Messages[1]);
             }
         }
 

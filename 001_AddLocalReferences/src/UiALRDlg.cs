@@ -278,7 +278,16 @@ private void btnImportFromDb_Click(object sender, EventArgs e)
     string fullPathName = Path.Combine(m_OpenMdbPath, m_OpenMdbName);
     txtImportFromDb.Text = fullPathName;
     ExportDbFullPath = fullPathName;
-    m_AccessUtilities.OpenAccessDb(fullPathName);
+    // Later browses accept a name with no file behind it, which cannot be opened.
+    try
+    {
+      m_AccessUtilities.OpenAccessDb(fullPathName);
+    }
+    catch (Exception ex)
+    {
+      MessageBox.Show(ex.Message, "Import Local Reference Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
+      return;
+    }
     AllTableNames = m_AccessUtilities.AllTablesA;
     cmbImportTable.Items.Clear();
     

@@ -161,7 +161,7 @@ namespace FRCCTool
 				while (rdr.Read())
 				{
 					// Values are trimmed and lowercased before they are compared with raster values.
-					// Blank rows are dropped, and a null value throws after the connection is closed.
+					// Blank rows are dropped, and a null value throws; the connection is closed either way.
 					string sItem = (rdr.GetString(0)).Trim().ToLower();
 					if ( sItem != "" )
 						pItemList.Add( sItem );

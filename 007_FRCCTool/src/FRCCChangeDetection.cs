@@ -895,7 +895,6 @@ namespace FRCCTool
         IRasterProps pProps = (IRasterProps)pRaster;
         object o = null;
         double dblCellSize = (pProps.MeanCellSize().X + pProps.MeanCellSize().Y) / 2;
-        int iCellSize = (int)dblCellSize;
         o = dblCellSize;
      
         m_pUtil.setEnvironment(pReclassOp, pProps.Extent, dblCellSize, null, m_sGeodatabasePath, pProps.SpatialReference);
@@ -1078,7 +1077,6 @@ namespace FRCCTool
         // Mean of the X and Y cell sizes, e.g. (30 + 30) / 2 = 30.
         double dblCellSize = (pProps.MeanCellSize().X + pProps.MeanCellSize().Y) / 2;
         // The analysis cell size is that mean, so 30.5 stays 30.5.
-        int iCellSize = (int)dblCellSize;
         o = dblCellSize;
 
         m_pUtil.setEnvironment(pReclassOp, pProps.Extent, dblCellSize, null, m_sGeodatabasePath, pProps.SpatialReference);

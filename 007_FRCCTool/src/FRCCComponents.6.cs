@@ -60,7 +60,6 @@ namespace FRCCTool
 				double cellSize = (pRasterProps.MeanCellSize().X + pRasterProps.MeanCellSize().Y)/2;
 				// The environment cell size is the mean itself, so a mean of 30.0 and 29.6 gives
 				// 29.8 and a grid with cells under 1 unit keeps them.
-				int iiSize = (int)cellSize;
 				objCellSize = cellSize;
 
 				m_pUtil.setEnvironment(pReOp, pRasterProps.Extent, cellSize, null, m_sGeodatabasePath, pRasterProps.SpatialReference);
@@ -308,7 +307,6 @@ namespace FRCCTool
 				
 				// Cell size of output raster
 				double cellSize = (pRasterProps.MeanCellSize().X + pRasterProps.MeanCellSize().Y)/2;
-				int iiSize = (int)cellSize;
 				objCellSize = cellSize;
 
 				m_pUtil.setEnvironment(pReOp, pRasterProps.Extent, cellSize, null, m_sGeodatabasePath, pRasterProps.SpatialReference);
@@ -514,7 +512,6 @@ namespace FRCCTool
 				
 				// Cell size of output raster
 				double cellSize = (pRasterProps.MeanCellSize().X + pRasterProps.MeanCellSize().Y)/2;
-				int iiSize = (int)cellSize;
 				objCellSize = cellSize;
 
 				m_pUtil.setEnvironment(pReOp, pRasterProps.Extent, cellSize, null, m_sGeodatabasePath, pRasterProps.SpatialReference);

@@ -66,7 +66,6 @@ namespace FRCCTool {
                 // The cell size is the mean of the X and Y cell sizes, for example (30 + 30) / 2 =
                 // 30. The environment is then set with that mean, so 30.7 stays 30.7.
                 double dCellSize = (pRasterProps.MeanCellSize().X + pRasterProps.MeanCellSize().Y)/2.0;
-                int iCellSize = (int)dCellSize;
                 object cellsize = dCellSize;
                 m_pUtil.setEnvironment(pReclassOp ,pRasterProps.Extent, dCellSize, null, m_sGeodatabasePath, pRasterProps.SpatialReference);
                 // This runs after setEnvironment and replaces the cell size it set with the mean

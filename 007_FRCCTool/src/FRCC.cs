@@ -461,22 +461,15 @@ namespace FRCCTool
 		// Private Subroutines - An older method for adding queries to a personal geodatabase
 		private void AddQuery (string sQueryName, string sQuery)
 		{
-			// Each call opens and closes the shared connection; a call while it is already open
-			// throws. It is closed also when the query fails.
-			m_pConnection.Open();
-			try
-			{
-				OleDbCommand pCommand = m_pConnection.CreateCommand();
-				pCommand.CommandText = sQuery;
-				pCommand.CommandType = System.Data.CommandType.Text;
-				pCommand.ExecuteNonQuery();
-			}
-			finally { m_pConnection.Close(); }
+			// The query name is not used: the query runs as RunQuery runs it.
+			RunQuery(sQuery);
 		}
 
 		// Private Subroutines - A current method for executing queries to a personal geodatabase
 		private void RunQuery (string sQuery)
 		{
+			// Each call opens and closes the shared connection; a call while it is already open
+			// throws. It is closed also when the query fails.
 			m_pConnection.Open();
 			try
 			{

@@ -28,41 +28,33 @@ namespace AddLocalReferences {
             Trace.Listeners.Add(tlDefault);
         }
         private void FixVersionInXml(string xmlPathFileName) {
-            System.IO.StreamWriter _w;
-            System.String _xt1;
-            System.String _xt4;
-            System.IO.StreamReader _xr = default(System.IO.StreamReader);
-            _xt1 = default(System.String);
-            _xt4 = default(System.String);
-            System.IO.FileStream _f = default(System.IO.FileStream);
-            _w = default(System.IO.StreamWriter);
             if (System.IO.File.Exists(xmlPathFileName) == false) {
             }
             else {
                 // The whole file is read into memory so it can be reopened with truncation and
                 // rewritten in place.
-                _xr = System.IO.File.OpenText(xmlPathFileName);
-                _xt1 = _xr.ReadToEnd() ;
+                System.IO.StreamReader reader = System.IO.File.OpenText(xmlPathFileName);
+                string xmlText = reader.ReadToEnd();
                 // The reader must be closed here, or reopening the same file for writing below
                 // would fail with a sharing violation.
-                _xr.Close() ;
-                _xt4 = _xt1;
+                reader.Close();
+                string fixedText = xmlText;
                 // Version 10.0 gets the 2000/10 schema namespace and 11.0 gets the 2001 one; any
                 // other version writes the text back unchanged. The match includes the quotes and
                 // trailing space, so only that exact attribute value form is replaced.
                 if (String.Equals(AccessVersion, "10.0")) {
-                    _xt4 = _xt1.Replace("\"http://www.w3.org/2001/XMLSchema-instance\" ", "\"http://www.w3.org/2000/10/XMLSchema\" ");
+                    fixedText = xmlText.Replace("\"http://www.w3.org/2001/XMLSchema-instance\" ", "\"http://www.w3.org/2000/10/XMLSchema\" ");
                 }
                 if (String.Equals(AccessVersion, "11.0")) {
-                    _xt4 = _xt1.Replace("\"http://www.w3.org/2000/10/XMLSchema\" ", "\"http://www.w3.org/2001/XMLSchema-instance\" ");
+                    fixedText = xmlText.Replace("\"http://www.w3.org/2000/10/XMLSchema\" ", "\"http://www.w3.org/2001/XMLSchema-instance\" ");
                 }
                 // FileMode.Truncate needs an existing file, which the File.Exists check above
                 // guarantees.
-                _f = new System.IO.FileStream(xmlPathFileName, System.IO.FileMode.Truncate);
-                _w = new System.IO.StreamWriter(_f);
-                _w.Write(_xt4);
-                _w.Flush() ;
-                _w.Close() ;
+                System.IO.FileStream stream = new System.IO.FileStream(xmlPathFileName, System.IO.FileMode.Truncate);
+                System.IO.StreamWriter writer = new System.IO.StreamWriter(stream);
+                writer.Write(fixedText);
+                writer.Flush();
+                writer.Close();
             }
         }
         private void FixVersionInXsd(string xsdPath) {
@@ -114,9 +106,7 @@ namespace AddLocalReferences {
         }
         public string AccessVersion {
             get {
-                System.String K0 = default(System.String);
-                K0 = m_Version;
-                return K0;
+                return m_Version;
             }
             set {
                 m_Version = value;
@@ -124,9 +114,7 @@ namespace AddLocalReferences {
         }
         public System.Data.OleDb.OleDbConnection Connection {
             get {
-                System.Data.OleDb.OleDbConnection K0 = default(System.Data.OleDb.OleDbConnection);
-                K0 = m_Connection;
-                return K0;
+                return m_Connection;
             }
             set {
                 m_Connection = value;
@@ -137,32 +125,25 @@ namespace AddLocalReferences {
         /// </summary>
         public System.Collections.ArrayList AllTables {
             get {
-                System.Object[] _oReturn = default(System.Object[]);
-                System.Int32 _i;
-                System.Data.DataTable _dtTables = default(System.Data.DataTable);
-                System.String _sTable = default(System.String);
-                System.Collections.ArrayList K0 = default(System.Collections.ArrayList);
                 m_AllTables = new System.Collections.ArrayList(1);
                 // The restriction order is catalog, schema, table name, table type. Only the type
                 // is fixed, so views and system tables are left out.
-                _oReturn = new System.Object[4];
-                _oReturn[0] = null;
-                _oReturn[1] = null;
-                _oReturn[2] = null;
-                _oReturn[3] = "TABLE";
+                object[] restrictions = new object[4];
+                restrictions[0] = null;
+                restrictions[1] = null;
+                restrictions[2] = null;
+                restrictions[3] = "TABLE";
                 // A closed connection yields an empty list rather than an exception.
                 if (Connection.State == System.Data.ConnectionState.Closed) {
-                    K0 = m_AllTables;
-                    return K0;
+                    return m_AllTables;
                 }
-                _dtTables = Connection.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, _oReturn);
-                for (_i = 0; _i < _dtTables.Rows.Count; _i = _i + 1) {
+                System.Data.DataTable tables = Connection.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, restrictions);
+                for (int i = 0; i < tables.Rows.Count; i++) {
                     // Column 2 of the Tables schema rowset is TABLE_NAME.
-                    _sTable = _dtTables.Rows[_i].ItemArray[2].ToString();
-                    m_AllTables.Add(_sTable);
+                    string tableName = tables.Rows[i].ItemArray[2].ToString();
+                    m_AllTables.Add(tableName);
                 }
-                K0 = m_AllTables;
-                return K0;
+                return m_AllTables;
             }
         }
         /// <summary>
@@ -171,24 +152,17 @@ namespace AddLocalReferences {
         /// </summary>
         public System.Collections.ArrayList AllTablesA {
             get {
-                System.Int32 _i;
-                System.String _sTable = default(System.String);
-                System.String _s = default(System.String);
-                Microsoft.Office.Interop.Access.AccessObject _o = default(Microsoft.Office.Interop.Access.AccessObject);
-                System.Collections.ArrayList K0 = default(System.Collections.ArrayList);
                 m_AllTablesA = new System.Collections.ArrayList(1);
-                for (_i = 0; _i < m_Access.CurrentData.AllTables.Count; _i = _i + 1) {
-                    _o = m_Access.CurrentData.AllTables[_i];
-                    _sTable = _o.Name;
+                for (int i = 0; i < m_Access.CurrentData.AllTables.Count; i++) {
+                    string tableName = m_Access.CurrentData.AllTables[i].Name;
                     // Names shorter than four characters are compared whole, so "MSY" is kept and
                     // "msysObjects" is skipped, since the comparison ignores case.
-                    _s = _sTable.Length >= 4 ? _sTable.Substring(0, 4) : _sTable;
-                    if (String.Equals(_s.ToUpper(), "MSYS") == false) {
-                        m_AllTablesA.Add(_sTable);
+                    string prefix = tableName.Length >= 4 ? tableName.Substring(0, 4) : tableName;
+                    if (String.Equals(prefix.ToUpper(), "MSYS") == false) {
+                        m_AllTablesA.Add(tableName);
                     }
                 }
-                K0 = m_AllTablesA;
-                return K0;
+                return m_AllTablesA;
             }
         }
         public void __dtor() {

@@ -226,8 +226,7 @@ private void UiALRDlg_Load( object sender, EventArgs e )
   // The static instance is replaced on every load, so all dialogs share the one created last.
   m_AccessUtilities = new AccessUtilities(); 
     
-    AllTableNames = new
-    ArrayList(1);
+  AllTableNames = new ArrayList(1);
 }
 
 private void txtImportFromDb_TextChanged(object sender, EventArgs e)

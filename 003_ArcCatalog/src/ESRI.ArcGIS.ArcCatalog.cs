@@ -21,42 +21,42 @@ public sealed class IGxDocumentEventsDisp_SinkHelper : IGxDocumentEventsDisp {
     public void VBAReset() {
         // Each notification reads its delegate field at call time, so assigning a field takes
         // effect on the next notification.
-        if ((m_VBAResetDelegate != null)) {
+        if (m_VBAResetDelegate != null) {
             m_VBAResetDelegate();
         }
     }
     public IGxDocumentEventsDisp_CloseDocumentEventHandler m_CloseDocumentDelegate;
     public void CloseDocument() {
-        if ((m_CloseDocumentDelegate != null)) {
+        if (m_CloseDocumentDelegate != null) {
             m_CloseDocumentDelegate();
         }
     }
     public IGxDocumentEventsDisp_OpenDocumentEventHandler m_OpenDocumentDelegate;
     public void OpenDocument() {
-        if ((m_OpenDocumentDelegate != null)) {
+        if (m_OpenDocumentDelegate != null) {
             m_OpenDocumentDelegate();
         }
     }
     public IGxDocumentEventsDisp_NewDocumentEventHandler m_NewDocumentDelegate;
     public void NewDocument() {
-        if ((m_NewDocumentDelegate != null)) {
+        if (m_NewDocumentDelegate != null) {
             m_NewDocumentDelegate();
         }
     }
     public IGxDocumentEventsDisp_OnContextMenuEventHandler m_OnContextMenuDelegate;
     /// <summary>
-    /// The int arguments go to the delegate unchanged. With no delegate this returns false, so the
+    /// The point goes to the delegate unchanged. With no delegate this returns false, so the
     /// handled result reads as false.
     /// </summary>
-    public bool OnContextMenu(int a,int b) {
-        if ((m_OnContextMenuDelegate != null)) {
-            return m_OnContextMenuDelegate(a, b);
+    public bool OnContextMenu(int x,int y) {
+        if (m_OnContextMenuDelegate != null) {
+            return m_OnContextMenuDelegate(x, y);
         }
         return false;
     }
     public IGxDocumentEventsDisp_ActiveViewChangedEventHandler m_ActiveViewChangedDelegate;
     public void ActiveViewChanged() {
-        if ((m_ActiveViewChangedDelegate != null)) {
+        if (m_ActiveViewChangedDelegate != null) {
             m_ActiveViewChangedDelegate();
         }
     }
@@ -77,19 +77,19 @@ public sealed class IGxDocumentEvents_SinkHelper : IGxDocumentEvents {
     }
     public IGxDocumentEvents_CloseDocumentEventHandler m_CloseDocumentDelegate;
     public void CloseDocument() {
-        if ((m_CloseDocumentDelegate != null)) {
+        if (m_CloseDocumentDelegate != null) {
             m_CloseDocumentDelegate();
         }
     }
     public IGxDocumentEvents_OpenDocumentEventHandler m_OpenDocumentDelegate;
     public void OpenDocument() {
-        if ((m_OpenDocumentDelegate != null)) {
+        if (m_OpenDocumentDelegate != null) {
             m_OpenDocumentDelegate();
         }
     }
     public IGxDocumentEvents_NewDocumentEventHandler m_NewDocumentDelegate;
     public void NewDocument() {
-        if ((m_NewDocumentDelegate != null)) {
+        if (m_NewDocumentDelegate != null) {
             m_NewDocumentDelegate();
         }
     }
@@ -98,15 +98,15 @@ public sealed class IGxDocumentEvents_SinkHelper : IGxDocumentEvents {
     /// The delegate takes the flag as out, so a handler always overwrites it. With no delegate, the
     /// flag comes back false.
     /// </summary>
-    public void OnContextMenu(int a,int b,out bool c) {
-            if ((m_OnContextMenuDelegate != null)) {
-                m_OnContextMenuDelegate(a, b, out c);
+    public void OnContextMenu(int x,int y,out bool handled) {
+            if (m_OnContextMenuDelegate != null) {
+                m_OnContextMenuDelegate(x, y, out handled);
             }
-            else { c = false; }
+            else { handled = false; }
         }
     public IGxDocumentEvents_ActiveViewChangedEventHandler m_ActiveViewChangedDelegate;
     public void ActiveViewChanged() {
-        if ((m_ActiveViewChangedDelegate != null)) {
+        if (m_ActiveViewChangedDelegate != null) {
             m_ActiveViewChangedDelegate();
         }
     }

@@ -13,7 +13,7 @@ namespace ESRI.ArcGIS.ArcCatalog
 
     [Guid("C7A4B69C-62E7-11d2-8D47-080009EE4E51")]
     [ComImport()]
-    [TypeLibType(256)]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IGxDocumentEvents
     {
@@ -37,7 +37,7 @@ namespace ESRI.ArcGIS.ArcCatalog
     /// </summary>
     [Guid("9D0DD4E7-62E7-11d2-8D47-080009EE4E51")]
     [ComImport()]
-    [TypeLibType(4352)]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation | TypeLibTypeFlags.FDispatchable)]
     public interface IGxDocumentEventsDisp
     {
         void ActiveViewChanged();

@@ -22,7 +22,7 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
         {
             // The null check lets the source raise an event with no handler attached without a
             // NullReferenceException crossing back over the interop boundary.
-            if ((m_OnSelectToggleDelegate != null))
+            if (m_OnSelectToggleDelegate != null)
             {
                 m_OnSelectToggleDelegate();
             }
@@ -33,7 +33,7 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
         /// </summary>
         public void OnCellMove(ESRI.ArcGIS.Geodatabase.IRow Row, int FieldIndex)
         {
-            if ((m_OnCellMoveDelegate != null))
+            if (m_OnCellMoveDelegate != null)
             {
                 m_OnCellMoveDelegate(Row, FieldIndex);
             }
@@ -67,21 +67,21 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
         public int m_dwCookie;
         public void OnVersionCreated(ESRI.ArcGIS.Geodatabase.IVersion VersionCreated)
         {
-            if ((m_OnVersionCreatedDelegate != null))
+            if (m_OnVersionCreatedDelegate != null)
             {
                 m_OnVersionCreatedDelegate(VersionCreated);
             }
         }
         public void OnVersionDeleted(ESRI.ArcGIS.Geodatabase.IVersion VersionDeleted)
         {
-            if ((m_OnVersionDeletedDelegate != null))
+            if (m_OnVersionDeletedDelegate != null)
             {
                 m_OnVersionDeletedDelegate(VersionDeleted);
             }
         }
         public void OnVersionRenamed(ESRI.ArcGIS.Geodatabase.IVersion VersionRenamed)
         {
-            if ((m_OnVersionRenamedDelegate != null))
+            if (m_OnVersionRenamedDelegate != null)
             {
                 m_OnVersionRenamedDelegate(VersionRenamed);
             }
@@ -246,7 +246,7 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
         public virtual extern void ExportTable([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IDatasetName inputDatasetName, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IQueryFilter inputQueryFilter, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.ISelectionSet inputSelectionSet, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IDatasetName outputDatasetName, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.ComAliasName("ESRI.ArcGIS.esriSystem.OLE_HANDLE")] int parentHWnd);
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void ExportFeatureClass([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IDatasetName inputDatasetName, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IQueryFilter inputQueryFilter, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.ISelectionSet inputSelectionSet, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IGeometryDef inputGeometryDef, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IFeatureClassName outputFClassName, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.ComAliasName("ESRI.ArcGIS.esriSystem.OLE_HANDLE")] int parantHWnd);
+        public virtual extern void ExportFeatureClass([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IDatasetName inputDatasetName, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IQueryFilter inputQueryFilter, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.ISelectionSet inputSelectionSet, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IGeometryDef inputGeometryDef, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IFeatureClassName outputFClassName, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.ComAliasName("ESRI.ArcGIS.esriSystem.OLE_HANDLE")] int parentHWnd);
         
         /// <summary>
         /// The SpecialName setters and getter below are the raw accessor methods of
@@ -254,23 +254,23 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual extern void set_FeatureClassName([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string p0);
+        public virtual extern void set_FeatureClassName([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string value);
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual extern void set_MinFeatures([System.Runtime.InteropServices.In()] int p0);
+        public virtual extern void set_MinFeatures([System.Runtime.InteropServices.In()] int value);
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual extern void set_MaxFeatures([System.Runtime.InteropServices.In()] int p0);
+        public virtual extern void set_MaxFeatures([System.Runtime.InteropServices.In()] int value);
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual extern void set_Position([System.Runtime.InteropServices.In()] int p0);
+        public virtual extern void set_Position([System.Runtime.InteropServices.In()] int value);
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual extern void set_StepValue([System.Runtime.InteropServices.In()] int p0);
+        public virtual extern void set_StepValue([System.Runtime.InteropServices.In()] int value);
         
         /// <summary>
         /// Step is a separate method from set_StepValue and takes no argument.

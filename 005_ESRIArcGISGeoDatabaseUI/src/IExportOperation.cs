@@ -43,7 +43,7 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
             [In, MarshalAs(UnmanagedType.Interface)] ISelectionSet inputSelectionSet,
             [In, MarshalAs(UnmanagedType.Interface)] IGeometryDef inputGeometryDef,
             [In, MarshalAs(UnmanagedType.Interface)] IFeatureClassName outputFClassName,
-            [In, ComAliasName("ESRI.ArcGIS.esriSystem.OLE_HANDLE")] int parantHWnd
+            [In, ComAliasName("ESRI.ArcGIS.esriSystem.OLE_HANDLE")] int parentHWnd
             );
     }
     #endregion

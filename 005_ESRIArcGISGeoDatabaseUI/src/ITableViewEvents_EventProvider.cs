@@ -63,10 +63,10 @@ internal sealed partial class ITableViewEvents_EventProvider : ITableViewEvents_
           Init();
         ITableViewEvents_SinkHelper sinkHelper = new ITableViewEvents_SinkHelper();
         Int32 cookie = 0;
-        (this.m_ConnectionPoint).Advise(sinkHelper, out cookie);
-        (sinkHelper).m_dwCookie = cookie;
-        (sinkHelper).m_OnSelectToggleDelegate = OnSelectToggleEvent;
-        (this.m_aEventSinkHelpers).Add(sinkHelper);
+        this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+        sinkHelper.m_dwCookie = cookie;
+        sinkHelper.m_OnSelectToggleDelegate = OnSelectToggleEvent;
+        this.m_aEventSinkHelpers.Add(sinkHelper);
       } finally { Monitor.Exit(this); }
   }
 
@@ -75,19 +75,19 @@ internal sealed partial class ITableViewEvents_EventProvider : ITableViewEvents_
     Monitor.Enter(this);
     try {
         if (this.m_aEventSinkHelpers == null) return;
-        Int32 count = (this.m_aEventSinkHelpers).Count;
+        Int32 count = this.m_aEventSinkHelpers.Count;
         Int32 index = 0;
         if (index < count)
         {
           do
           {
-            ITableViewEvents_SinkHelper sinkHelper = ((ITableViewEvents_SinkHelper)((this.m_aEventSinkHelpers)[index]));
+            ITableViewEvents_SinkHelper sinkHelper = (ITableViewEvents_SinkHelper)this.m_aEventSinkHelpers[index];
             // Each sink holds only the delegate for the event it was added for, and its other
             // fields stay null. Only the first match is removed per call.
-            if ((sinkHelper).m_OnSelectToggleDelegate != null && (sinkHelper).m_OnSelectToggleDelegate.Equals(OnSelectToggleEvent))
+            if (sinkHelper.m_OnSelectToggleDelegate != null && sinkHelper.m_OnSelectToggleDelegate.Equals(OnSelectToggleEvent))
             {
-              (m_aEventSinkHelpers).RemoveAt(index);
-              (m_ConnectionPoint).Unadvise((sinkHelper).m_dwCookie);
+              m_aEventSinkHelpers.RemoveAt(index);
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
               // count was read before RemoveAt, so more than one means other sinks remain and the
               // connection point stays open.
               if (count > 1) break;
@@ -110,10 +110,10 @@ internal sealed partial class ITableViewEvents_EventProvider : ITableViewEvents_
           Init();
         ITableViewEvents_SinkHelper sinkHelper = new ITableViewEvents_SinkHelper();
         Int32 cookie = 0;
-        (this.m_ConnectionPoint).Advise(sinkHelper, out cookie);
-        (sinkHelper).m_dwCookie = cookie;
-        (sinkHelper).m_OnCellMoveDelegate = OnCellMoveEvent;
-        (this.m_aEventSinkHelpers).Add(sinkHelper);
+        this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+        sinkHelper.m_dwCookie = cookie;
+        sinkHelper.m_OnCellMoveDelegate = OnCellMoveEvent;
+        this.m_aEventSinkHelpers.Add(sinkHelper);
       } finally { Monitor.Exit(this); }
   }
 
@@ -122,17 +122,17 @@ internal sealed partial class ITableViewEvents_EventProvider : ITableViewEvents_
     Monitor.Enter(this);
     try {
         if (this.m_aEventSinkHelpers == null) return;
-        Int32 count = (this.m_aEventSinkHelpers).Count;
+        Int32 count = this.m_aEventSinkHelpers.Count;
         Int32 index = 0;
         if (index < count)
         {
           do
           {
-            ITableViewEvents_SinkHelper sinkHelper = ((ITableViewEvents_SinkHelper)((this.m_aEventSinkHelpers)[index]));
-            if ((sinkHelper).m_OnCellMoveDelegate != null && (sinkHelper).m_OnCellMoveDelegate.Equals(OnCellMoveEvent))
+            ITableViewEvents_SinkHelper sinkHelper = (ITableViewEvents_SinkHelper)this.m_aEventSinkHelpers[index];
+            if (sinkHelper.m_OnCellMoveDelegate != null && sinkHelper.m_OnCellMoveDelegate.Equals(OnCellMoveEvent))
             {
-              (m_aEventSinkHelpers).RemoveAt(index);
-              (m_ConnectionPoint).Unadvise((sinkHelper).m_dwCookie);
+              m_aEventSinkHelpers.RemoveAt(index);
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
               if (count > 1) break;
               Marshal.ReleaseComObject(m_ConnectionPoint);
               m_ConnectionPoint = null;
@@ -147,7 +147,7 @@ internal sealed partial class ITableViewEvents_EventProvider : ITableViewEvents_
 
   public ITableViewEvents_EventProvider(System.Object container) : base()
   {
-    m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(container));
+    m_ConnectionPointContainer = (System.Runtime.InteropServices.UCOMIConnectionPointContainer)container;
   }
 
   public void Dispose()

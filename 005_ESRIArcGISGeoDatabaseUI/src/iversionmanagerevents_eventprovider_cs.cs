@@ -62,10 +62,10 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
           Init();
         IVersionManagerEvents_SinkHelper sinkHelper = new IVersionManagerEvents_SinkHelper();
         Int32 cookie = 0;
-        (this.m_ConnectionPoint).Advise(sinkHelper, out cookie);
-        (sinkHelper).m_dwCookie = cookie;
-        (sinkHelper).m_OnVersionCreatedDelegate = OnVersionCreatedEvent;
-        (this.m_aEventSinkHelpers).Add(sinkHelper);
+        this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+        sinkHelper.m_dwCookie = cookie;
+        sinkHelper.m_OnVersionCreatedDelegate = OnVersionCreatedEvent;
+        this.m_aEventSinkHelpers.Add(sinkHelper);
       } finally { Monitor.Exit(this); }
   }
 
@@ -74,19 +74,19 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
     Monitor.Enter(this);
     try {
         if (this.m_aEventSinkHelpers == null) return;
-        Int32 count = (this.m_aEventSinkHelpers).Count;
+        Int32 count = this.m_aEventSinkHelpers.Count;
         Int32 index = 0;
         if (index < count)
         {
           do
           {
-            IVersionManagerEvents_SinkHelper sinkHelper = ((IVersionManagerEvents_SinkHelper)((this.m_aEventSinkHelpers)[index]));
+            IVersionManagerEvents_SinkHelper sinkHelper = (IVersionManagerEvents_SinkHelper)this.m_aEventSinkHelpers[index];
             // Sinks added for the other two events leave this delegate null and are skipped.
             // Delegate Equals compares target and method.
-            if ((sinkHelper).m_OnVersionCreatedDelegate != null && (sinkHelper).m_OnVersionCreatedDelegate.Equals(OnVersionCreatedEvent))
+            if (sinkHelper.m_OnVersionCreatedDelegate != null && sinkHelper.m_OnVersionCreatedDelegate.Equals(OnVersionCreatedEvent))
             {
-              (m_aEventSinkHelpers).RemoveAt(index);
-              (m_ConnectionPoint).Unadvise((sinkHelper).m_dwCookie);
+              m_aEventSinkHelpers.RemoveAt(index);
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
               // count is from before RemoveAt. If it is above one, other sinks still use the
               // connection point, so it is kept.
               if (count > 1) break;
@@ -111,10 +111,10 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
           Init();
         IVersionManagerEvents_SinkHelper sinkHelper = new IVersionManagerEvents_SinkHelper();
         Int32 cookie = 0;
-        (this.m_ConnectionPoint).Advise(sinkHelper, out cookie);
-        (sinkHelper).m_dwCookie = cookie;
-        (sinkHelper).m_OnVersionDeletedDelegate = OnVersionDeletedEvent;
-        (this.m_aEventSinkHelpers).Add(sinkHelper);
+        this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+        sinkHelper.m_dwCookie = cookie;
+        sinkHelper.m_OnVersionDeletedDelegate = OnVersionDeletedEvent;
+        this.m_aEventSinkHelpers.Add(sinkHelper);
       } finally { Monitor.Exit(this); }
   }
 
@@ -123,18 +123,18 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
     Monitor.Enter(this);
     try {
         if (this.m_aEventSinkHelpers == null) return;
-        Int32 count = (this.m_aEventSinkHelpers).Count;
+        Int32 count = this.m_aEventSinkHelpers.Count;
         Int32 index = 0;
         if (index < count)
         {
           do
           {
-            IVersionManagerEvents_SinkHelper sinkHelper = ((IVersionManagerEvents_SinkHelper)((this.m_aEventSinkHelpers)[index]));
+            IVersionManagerEvents_SinkHelper sinkHelper = (IVersionManagerEvents_SinkHelper)this.m_aEventSinkHelpers[index];
             // Stops at the first match, so one call removes one subscription.
-            if ((sinkHelper).m_OnVersionDeletedDelegate != null && (sinkHelper).m_OnVersionDeletedDelegate.Equals(OnVersionDeletedEvent))
+            if (sinkHelper.m_OnVersionDeletedDelegate != null && sinkHelper.m_OnVersionDeletedDelegate.Equals(OnVersionDeletedEvent))
             {
-              (m_aEventSinkHelpers).RemoveAt(index);
-              (m_ConnectionPoint).Unadvise((sinkHelper).m_dwCookie);
+              m_aEventSinkHelpers.RemoveAt(index);
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
               if (count > 1) break;
               Marshal.ReleaseComObject(m_ConnectionPoint);
               m_ConnectionPoint = null;
@@ -155,10 +155,10 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
           Init();
         IVersionManagerEvents_SinkHelper sinkHelper = new IVersionManagerEvents_SinkHelper();
         Int32 cookie = 0;
-        (this.m_ConnectionPoint).Advise(sinkHelper, out cookie);
-        (sinkHelper).m_dwCookie = cookie;
-        (sinkHelper).m_OnVersionRenamedDelegate = OnVersionRenamedEvent;
-        (this.m_aEventSinkHelpers).Add(sinkHelper);
+        this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+        sinkHelper.m_dwCookie = cookie;
+        sinkHelper.m_OnVersionRenamedDelegate = OnVersionRenamedEvent;
+        this.m_aEventSinkHelpers.Add(sinkHelper);
       } finally { Monitor.Exit(this); }
   }
 
@@ -167,17 +167,17 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
     Monitor.Enter(this);
     try {
         if (this.m_aEventSinkHelpers == null) return;
-        Int32 count = (this.m_aEventSinkHelpers).Count;
+        Int32 count = this.m_aEventSinkHelpers.Count;
         Int32 index = 0;
         if (index < count)
         {
           do
           {
-            IVersionManagerEvents_SinkHelper sinkHelper = ((IVersionManagerEvents_SinkHelper)((this.m_aEventSinkHelpers)[index]));
-            if ((sinkHelper).m_OnVersionRenamedDelegate != null && (sinkHelper).m_OnVersionRenamedDelegate.Equals(OnVersionRenamedEvent))
+            IVersionManagerEvents_SinkHelper sinkHelper = (IVersionManagerEvents_SinkHelper)this.m_aEventSinkHelpers[index];
+            if (sinkHelper.m_OnVersionRenamedDelegate != null && sinkHelper.m_OnVersionRenamedDelegate.Equals(OnVersionRenamedEvent))
             {
-              (m_aEventSinkHelpers).RemoveAt(index);
-              (m_ConnectionPoint).Unadvise((sinkHelper).m_dwCookie);
+              m_aEventSinkHelpers.RemoveAt(index);
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
               if (count > 1) break;
               Marshal.ReleaseComObject(m_ConnectionPoint);
               m_ConnectionPoint = null;
@@ -192,7 +192,7 @@ internal sealed partial class IVersionManagerEvents_EventProvider : IVersionMana
 
   public IVersionManagerEvents_EventProvider(System.Object container) : base()
   {
-    m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(container));
+    m_ConnectionPointContainer = (System.Runtime.InteropServices.UCOMIConnectionPointContainer)container;
   }
 
   /// <summary>

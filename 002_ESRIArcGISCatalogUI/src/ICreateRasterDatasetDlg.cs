@@ -11,7 +11,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("40F59116-40C0-4CF1-830B-DCA136CC1C8F")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface ICreateRasterDatasetDlg
 	{
 		/// <summary>

@@ -9,7 +9,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("D342626C-F9DA-11D3-A68D-0008C7D3AE8D")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IEnumGxView
 	{
 		/// <summary>

@@ -11,7 +11,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("6EDC31DD-E3AD-11D2-99C1-0000F80372B4")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IFeatureDatasetDialog
 	{
 		/// <summary>

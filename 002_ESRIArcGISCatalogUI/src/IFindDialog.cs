@@ -10,7 +10,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("70E62545-D396-11D3-A6F3-0008C7D3AE50")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IFindDialog
 	{
 		void Show([In] bool bShow);

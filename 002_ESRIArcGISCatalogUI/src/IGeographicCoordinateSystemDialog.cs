@@ -12,7 +12,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("A38CB580-95CE-11D2-AD2A-00C04FA33A15")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGeographicCoordinateSystemDialog
 	{
 		/// <summary>

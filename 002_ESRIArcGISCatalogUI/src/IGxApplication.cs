@@ -13,7 +13,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("D1BF6A01-7A1C-11D0-B77D-00805F7CED21")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxApplication
 	{
 		[DispId(1610678272)]

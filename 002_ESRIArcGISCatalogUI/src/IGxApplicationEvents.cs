@@ -9,7 +9,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("979FEA13-D5AE-11D2-9F28-00C04F6BC69E")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxApplicationEvents
 	{
 		void OnClipboardChanged();

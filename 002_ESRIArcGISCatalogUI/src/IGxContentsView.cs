@@ -9,7 +9,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("DA1862EA-95F8-11D2-AF67-080009EC734B")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxContentsView
 	{
 		/// <summary>

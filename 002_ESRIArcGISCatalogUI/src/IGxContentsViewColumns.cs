@@ -10,7 +10,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("26212055-EF93-11D3-A685-0008C7D3AE8D")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxContentsViewColumns
 	{
 		/// <summary>

@@ -12,7 +12,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("EAB9CE29-E777-11D1-AEE7-080009EC734B")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	[ComConversionLoss]
 	public interface IGxDialog
 	{

@@ -11,7 +11,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("20F44EEB-F618-11D3-A68B-0008C7D3AE8D")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxGeographicView2
 	{
 		/// <summary>

@@ -10,7 +10,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("9C204F5E-59B2-475A-A52B-37B0F750F0F6")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxObjectEnumerator
 	{
 		[DispId(1610678272)]

@@ -9,7 +9,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("2EF87699-EC64-11D1-AA96-00C04FA375E3")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxTreeView
 	{
 		void ExpandSelection([In][MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Catalog.IGxSelection Selection);

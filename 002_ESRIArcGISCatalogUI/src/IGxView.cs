@@ -11,7 +11,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("B1DE27AB-D892-11D1-AA81-064342000000")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxView
 	{
 		/// <summary>

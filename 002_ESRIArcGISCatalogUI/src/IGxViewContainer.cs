@@ -10,7 +10,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("E7E3DA73-F904-11D3-A68C-0008C7D3AE8D")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxViewContainer
 	{
 		/// <summary>

@@ -9,7 +9,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("A6164232-9140-41AD-B3F3-1DA263C80D56")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IGxViewPrint
 	{
 		void Print();

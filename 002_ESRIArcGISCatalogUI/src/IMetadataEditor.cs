@@ -10,7 +10,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("7AD0DA09-0D4A-11D3-A626-0008C7D3AE50")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IMetadataEditor
 	{
 		[DispId(1610678272)]

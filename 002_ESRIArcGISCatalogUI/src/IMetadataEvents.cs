@@ -10,7 +10,7 @@ namespace ESRI.ArcGIS.CatalogUI
 	[ComImport]
 	[Guid("43390CCD-5906-4C57-81FD-7A2F95A7A84E")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeLibType(256)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IMetadataEvents
 	{
 		void OnStylesheetChanged([MarshalAs(UnmanagedType.BStr)] string Stylesheet);

@@ -19,7 +19,7 @@ namespace ESRI.ArcGIS.CatalogUI
       /// </summary>
       /// <param name="pUnk">[in] powner</param>
       /// <param name="hParent">[in] </param>
-      /// <returns>RelationdhipClass</returns>
+      /// <returns>RelationshipClass</returns>
       [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
       [return:MarshalAs(UnmanagedType.Interface)]
       ESRI.ArcGIS.Geodatabase.IRelationshipClass DoModalCreate([In, MarshalAs(UnmanagedType.IUnknown)] object pUnk, [In, ComAliasName("ESRI.ArcGIS.esriSystem.OLE_HANDLE")] int hParent);

@@ -127,7 +127,7 @@ namespace ESRI.ArcGIS.CatalogUI
       public virtual extern int get_Height();
                
       [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-      public virtual extern void set_PageSite([In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Framework.IComPropertyPageSite p0);
+      public virtual extern void set_PageSite([In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Framework.IComPropertyPageSite value);
                
       extern bool ESRI.ArcGIS.Framework.IComPropertyPage.IsPageDirty { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; }
                

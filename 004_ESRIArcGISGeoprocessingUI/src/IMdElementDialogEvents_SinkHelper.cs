@@ -24,9 +24,7 @@ namespace ESRI.ArcGIS.GeoprocessingUI
             if (m_OnApplyDelegate != null)
             {
                 m_OnApplyDelegate();
-                return;
             }
-
         }
         public IMdElementDialogEvents_OnCancelEventHandler m_OnCancelDelegate;
 
@@ -35,9 +33,7 @@ namespace ESRI.ArcGIS.GeoprocessingUI
             if (m_OnCancelDelegate != null)
             {
                 m_OnCancelDelegate();
-                return;
             }
-
         }
         public IMdElementDialogEvents_OnOkEventHandler m_OnOkDelegate;
 
@@ -46,9 +42,7 @@ namespace ESRI.ArcGIS.GeoprocessingUI
             if (m_OnOkDelegate != null)
             {
                 m_OnOkDelegate();
-                return;
             }
-
         }
         internal IMdElementDialogEvents_SinkHelper()
         {

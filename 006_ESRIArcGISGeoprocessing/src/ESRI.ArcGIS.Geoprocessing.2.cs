@@ -10,9 +10,9 @@ namespace ESRI.ArcGIS.Geoprocessing
 	/// generated, so COM clients reach the object only through the interfaces listed after the base
 	/// type.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.ClassInterfaceAttribute(((System.Int16)(0)))]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("24B10698-DFC8-491D-BE10-ABE71C05EE71")]
 	public class GPZDomainTypeClass : GPZDomainType, ESRI.ArcGIS.Geodatabase.IGPDataType, IGPZDomainType, ESRI.ArcGIS.esriSystem.IClone
 	{
@@ -115,9 +115,9 @@ namespace ESRI.ArcGIS.Geoprocessing
 	/// Wrapper for the dispatch helper that runs tools by name. It implements only IGPComHelper, so
 	/// all calls go through that interface.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.ClassInterfaceAttribute(((System.Int16)(0)))]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("A80DA45D-2AE6-4E4A-A4B8-A33F00EECF4E")]
 	public class GpDispatchClass : GpDispatch, IGPComHelper
 	{
@@ -174,9 +174,9 @@ namespace ESRI.ArcGIS.Geoprocessing
 	/// Dispatch-based array of objects. Members carry explicit dispatch IDs, and late-bound callers
 	/// rely on these numbers, so they must stay as they are.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.ClassInterfaceAttribute(((System.Int16)(0)))]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("6400D6EC-7E55-429B-8806-1F9A7CA21D96")]
 	public class GpObjectArrayClass : GpObjectArray, IGpObjectArray
 	{
@@ -265,9 +265,9 @@ namespace ESRI.ArcGIS.Geoprocessing
 	/// <summary>
 	/// Point parameter wrapper. Its dispatch IDs, 6 and 7, are fixed for late-bound callers.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.ClassInterfaceAttribute(((System.Int16)(0)))]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("8E2E062C-DB4A-47A3-BEF8-571961643923")]
 	public class GpPointObjectClass : GpPointObject, IGpPointObject
 	{
@@ -296,9 +296,9 @@ namespace ESRI.ArcGIS.Geoprocessing
 	/// Spatial reference parameter wrapper. Dispatch IDs 34, 50, 51 and 110 to 115 are fixed, and
 	/// late-bound callers depend on them.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.ClassInterfaceAttribute(((System.Int16)(0)))]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("BAAF3EDA-4828-4F31-9240-091CC27AD380")]
 	public class GpSpRefObjectClass : GpSpRefObject, IGpSpRefObject
 	{
@@ -433,9 +433,9 @@ namespace ESRI.ArcGIS.Geoprocessing
 	/// Table-shaped parameter value. Rows and cells are addressed by 32-bit indices, and dispatch
 	/// IDs 1, 4 to 11 and 13 are fixed for late-bound callers.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.ClassInterfaceAttribute(((System.Int16)(0)))]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("028F4A55-E40A-4EF4-BF01-DBD60F8A1D72")]
 	public class GpValueTableObjectClass : GpValueTableObject, IGpValueTableObject
 	{
@@ -551,9 +551,9 @@ namespace ESRI.ArcGIS.Geoprocessing
 	/// Catalog browser filter for toolboxes. It has the same IGxObjectFilter members as
 	/// GxFilterToolsClass; only the class ID differs.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.ClassInterfaceAttribute(((System.Int16)(0)))]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("8D9B3E90-A075-473B-B617-BC19076AA8E3")]
 	public class GxFilterToolboxesClass : GxFilterToolboxes, ESRI.ArcGIS.Catalog.IGxObjectFilter
 	{
@@ -607,9 +607,9 @@ namespace ESRI.ArcGIS.Geoprocessing
 	/// <summary>
 	/// Catalog browser filter for tools, with the same filter contract as the toolbox filter above.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.ClassInterfaceAttribute(((System.Int16)(0)))]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("AB8B13B2-0CC4-43A6-8F15-D669A1B4007B")]
 	public class GxFilterToolsClass : GxFilterTools, ESRI.ArcGIS.Catalog.IGxObjectFilter
 	{
@@ -659,20 +659,19 @@ namespace ESRI.ArcGIS.Geoprocessing
 	/// Catalog object factory for geoprocessing files. It implements both the factory interface and
 	/// the file-extensions interface.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.ClassInterfaceAttribute(((System.Int16)(0)))]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("01F055EF-E421-419B-A047-F645D96D7084")]
 	public class GxGeoprocessingFileFactoryClass : GxGeoprocessingFileFactory, ESRI.ArcGIS.Catalog.IGxObjectFactory, ESRI.ArcGIS.Catalog.IGxObjectFactoryFileExtensions
 	{
 		/// <summary>
-		/// This setter has no In attribute, and its parameter is named p0 rather than after the
-		/// catalog.
+		/// This setter has no In attribute.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void set_Catalog(
 			[System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-			ESRI.ArcGIS.Catalog.IGxCatalog p0);
+			ESRI.ArcGIS.Catalog.IGxCatalog value);
 		
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

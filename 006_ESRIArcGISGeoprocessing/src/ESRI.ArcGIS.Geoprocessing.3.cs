@@ -7,8 +7,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("F38C53BD-E600-463C-8440-00EB607F526F")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPMultiValue {
 		/// <summary>
 		/// Adds an item to the end of the multi-value collection.
@@ -54,8 +54,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("8314B3A2-0001-450B-A503-7B152D2A6E28")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPNumericDomain {
 		/// <summary>
 		/// The purpose of this method is to set the high limit and its inclusiveness.
@@ -75,8 +75,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("41EA73EE-8C7F-4EC8-BF00-1C5B11EF781D")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPParameterEdit {
 		
 		/// <summary>
@@ -96,8 +96,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("05BEBF04-93DB-4B17-97BD-B158792C6625")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPParseString {
 		/// <summary>
 		/// The purpose of this method is to initialize the object with the string to be parsed and the separator string.
@@ -142,8 +142,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("A3CD267B-86A1-4ED6-A8DD-5AE09B84F00E")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPPoint {
 		/// <summary>
 		/// The purpose of this method is to set the x and y coordinates of a point.
@@ -160,8 +160,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("3F78D6D8-0B9A-4677-AE55-84FF0519549D")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPPolygon {
 		/// <summary>
 		/// The purpose of this method is to get the point at the specified index location.
@@ -203,8 +203,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("B81BA228-6C79-4A69-BB30-BA35BCD9E710")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPRasterFormulated {
 		/// <summary>
 		/// The purpose of this method is to formulate the raster result object internally from the distribution type and value passed in.
@@ -229,8 +229,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("C20FA807-C504-446C-8279-39A9170C8FFE")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPSAGeoDataDomain {
 		/// <summary>
 		/// The purpose of this method is to add data types to the geodata domain.
@@ -397,8 +397,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("03AE1E9C-9F57-44FF-87AD-1910ACD6B3CF")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPScriptTool {
 		/// <summary>
 		/// FileName property (read/write)
@@ -485,8 +485,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("54B87A95-1BD1-42B6-ADDF-6DAB68BA8F56")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPTableView {
 		/// <summary>
 		/// The purpose of this method is to add an object ID value to the FID set.
@@ -501,8 +501,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("252C58FD-4042-4628-A9D0-DE54C158BA55")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPTool {
 		/// <summary>
 		/// Name property (read/write)
@@ -803,8 +803,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
 	/// </summary>
 	[System.Runtime.InteropServices.GuidAttribute("338E5B19-9464-4CE4-A35B-F73184C1926F")]
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-	[System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IGPToolEdit {
 		/// <summary>
 		/// Determine if a tool can be copied.

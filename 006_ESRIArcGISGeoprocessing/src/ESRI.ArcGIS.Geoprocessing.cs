@@ -11,10 +11,10 @@ namespace ESRI.ArcGIS.Geoprocessing
     /// <summary>
     /// One instance of this sink exists per subscription, and only the delegate for the subscribed
     /// event is set. The source calls every method on every advised sink, so each method skips a
-    /// null delegate. ClassInterface (short) 0 is ClassInterfaceType.None, so COM sees the sink
+    /// null delegate. With ClassInterfaceType.None, COM sees the sink
     /// only through IGPToolboxEvents.
     /// </summary>
-    [ClassInterface((short) 0)]
+    [ClassInterface(ClassInterfaceType.None)]
     public sealed class IGPToolboxEvents_SinkHelper : IGPToolboxEvents
     {
         public IGPToolboxEvents_OnToolStateChangedEventHandler m_OnToolStateChangedDelegate;
@@ -111,7 +111,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             // Identifies the outgoing interface whose connection point is wanted, in the byte
             // layout that the Guid(byte[]) constructor takes. Sinks advised on this point must
             // implement IGPToolboxEvents.
-            Guid iIDEventsGuid = iIDEventsGuid = new Guid(new byte[] { 
+            Guid iIDEventsGuid = new Guid(new byte[] { 
                 0xd8, 0xe8, 0xc7, 0x8e, 0x9a, 0x74, 0x24, 0x4e, 0xb5, 0x39, 3, 0x71, 0xd8, 0x26, 110, 0xe0
              });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref iIDEventsGuid, out point);
@@ -161,7 +161,7 @@ namespace ESRI.ArcGIS.Geoprocessing
                         // unadvised, and then the method returns. A handler added twice must
                         // therefore be removed twice. Helpers made for other events have this
                         // delegate null and are passed over. If nothing matches, nothing changes.
-                        if ((helper.m_OnToolStateChangedDelegate != null) && helper.m_OnToolStateChangedDelegate.Equals(value))
+                        if (helper.m_OnToolStateChangedDelegate != null && helper.m_OnToolStateChangedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             // Unadvise needs the cookie that Advise returned for this same helper,
@@ -214,7 +214,7 @@ namespace ESRI.ArcGIS.Geoprocessing
                     for (int i = 0; i < num; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnToolStoredDelegate != null) && helper.m_OnToolStoredDelegate.Equals(value))
+                        if (helper.m_OnToolStoredDelegate != null && helper.m_OnToolStoredDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -261,7 +261,7 @@ namespace ESRI.ArcGIS.Geoprocessing
                     for (int i = 0; i < num; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnToolDeletedDelegate != null) && helper.m_OnToolDeletedDelegate.Equals(value))
+                        if (helper.m_OnToolDeletedDelegate != null && helper.m_OnToolDeletedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -308,7 +308,7 @@ namespace ESRI.ArcGIS.Geoprocessing
                     for (int i = 0; i < num; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnToolAddedDelegate != null) && helper.m_OnToolAddedDelegate.Equals(value))
+                        if (helper.m_OnToolAddedDelegate != null && helper.m_OnToolAddedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -355,7 +355,7 @@ namespace ESRI.ArcGIS.Geoprocessing
                     for (int i = 0; i < num; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnToolboxRenamedDelegate != null) && helper.m_OnToolboxRenamedDelegate.Equals(value))
+                        if (helper.m_OnToolboxRenamedDelegate != null && helper.m_OnToolboxRenamedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -402,7 +402,7 @@ namespace ESRI.ArcGIS.Geoprocessing
                     for (int i = 0; i < num; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnToolboxDeletedDelegate != null) && helper.m_OnToolboxDeletedDelegate.Equals(value))
+                        if (helper.m_OnToolboxDeletedDelegate != null && helper.m_OnToolboxDeletedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -442,7 +442,7 @@ namespace ESRI.ArcGIS.Geoprocessing
     /// Model-event sink following the same one-sink-per-subscription rule: only the delegate for
     /// the subscribed event is set, and the others stay null and are skipped.
     /// </summary>
-    [ClassInterface((short) 0)]
+    [ClassInterface(ClassInterfaceType.None)]
     public sealed class IMdModelEvents_SinkHelper : IMdModelEvents
     {
         public IMdModelEvents_OnProcessChangedEventHandler m_OnProcessChangedDelegate;
@@ -500,7 +500,7 @@ namespace ESRI.ArcGIS.Geoprocessing
             UCOMIConnectionPoint point;
             // Identifies the outgoing interface for model events. Sinks advised on this point must
             // implement IMdModelEvents.
-            Guid iIDEventsGuid = iIDEventsGuid = new Guid(new byte[] { 
+            Guid iIDEventsGuid = new Guid(new byte[] { 
                 14, 90, 0x9a, 0xa1, 0x7e, 0xce, 0xa2, 0x4f, 0x9f, 10, 160, 0x27, 0x92, 0x2e, 0xa2, 11
              });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref iIDEventsGuid, out point);
@@ -539,7 +539,7 @@ namespace ESRI.ArcGIS.Geoprocessing
                         IMdModelEvents_SinkHelper helper = (IMdModelEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Only the first matching helper is unadvised; a handler added twice needs
                         // two removals.
-                        if ((helper.m_OnProcessChangedDelegate != null) && helper.m_OnProcessChangedDelegate.Equals(value))
+                        if (helper.m_OnProcessChangedDelegate != null && helper.m_OnProcessChangedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -589,7 +589,7 @@ namespace ESRI.ArcGIS.Geoprocessing
                     for (int i = 0; i < num; i++)
                     {
                         IMdModelEvents_SinkHelper helper = (IMdModelEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnEndProcessExecutionDelegate != null) && helper.m_OnEndProcessExecutionDelegate.Equals(value))
+                        if (helper.m_OnEndProcessExecutionDelegate != null && helper.m_OnEndProcessExecutionDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -636,7 +636,7 @@ namespace ESRI.ArcGIS.Geoprocessing
                     for (int i = 0; i < num; i++)
                     {
                         IMdModelEvents_SinkHelper helper = (IMdModelEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnBeginProcessExecutionDelegate != null) && helper.m_OnBeginProcessExecutionDelegate.Equals(value))
+                        if (helper.m_OnBeginProcessExecutionDelegate != null && helper.m_OnBeginProcessExecutionDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -670,10 +670,10 @@ namespace ESRI.ArcGIS.Geoprocessing
 
     /// <summary>
     /// ComImport with runtime-implemented extern members means no managed body exists, and every
-    /// call goes through to the COM object of this CLSID. TypeLibType (short) 2 marks the class as
+    /// call goes through to the COM object of this CLSID. FCanCreate marks the class as
     /// creatable.
     /// </summary>
-    [ComImport, TypeLibType((short) 2), ClassInterface((short) 0), Guid("F01AFA4E-875B-4E31-AEBF-184F924724BF")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), Guid("F01AFA4E-875B-4E31-AEBF-184F924724BF")]
     public class DEDatasetTypeClass : DEDatasetType, IDEDatasetType, IDataElementType, IGPDataType, IGxFilterInfo, IClone
     {
         /// <summary>

@@ -20,7 +20,7 @@ namespace ESRI.ArcGIS.Geoprocessing
     /// goes to the native side and nothing comes back.
     /// </summary>
     [MethodImplAttribute(MethodImplOptions.InternalCall)]
-    public virtual extern void set_Catalog([MarshalAs(UnmanagedType.Interface)] IGxCatalog p0);
+    public virtual extern void set_Catalog([MarshalAs(UnmanagedType.Interface)] IGxCatalog value);
     [MethodImplAttribute(MethodImplOptions.InternalCall)]
     [return: MarshalAs(UnmanagedType.BStr)]
     public virtual extern string get_Name();

@@ -14,7 +14,7 @@ namespace ESRI.ArcGIS.Geoprocessing
   public class GxToolboxFactoryClass : GxToolboxFactory, IGxObjectFactory, IGxObjectFactoryFileExtensions
   {
     [MethodImplAttribute(MethodImplOptions.InternalCall)]
-    public virtual extern void set_Catalog([MarshalAs(UnmanagedType.Interface)] IGxCatalog p0);
+    public virtual extern void set_Catalog([MarshalAs(UnmanagedType.Interface)] IGxCatalog value);
     [MethodImplAttribute(MethodImplOptions.InternalCall)]
     [return: MarshalAs(UnmanagedType.BStr)]
     public virtual extern string get_Name();

@@ -8,8 +8,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("4A7874DE-0020-4F35-8955-CB414813FE78")]
     [ComImport()]
-    [TypeLibType(((short)(2)))]
-    [ClassInterface(((short)(0)))]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    [ClassInterface(ClassInterfaceType.None)]
     public class GxToolsetClass : GxToolset, ESRI.ArcGIS.Catalog.IGxObject, ESRI.ArcGIS.Catalog.IGxObjectUI, ESRI.ArcGIS.Catalog.IGxObjectEdit, ESRI.ArcGIS.Catalog.IGxObjectProperties, ESRI.ArcGIS.Catalog.IGxObjectContainer, ESRI.ArcGIS.Catalog.IGxCachedObjects, IGxGPToolbox {
         /// <summary>
         /// Every member is extern and InternalCall, so each call goes straight to the COM object

@@ -8,8 +8,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("5DD832A8-C831-4AD2-9C7C-4AD7A731BA0D")]
     [ComImport()]
-    [TypeLibType(((short)(256)))]
-    [InterfaceType(((short)(1)))]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IArcToolbox {
         /// <summary>
         /// OnCreate receives the application reference and OnDestroy is its counterpart, so calls

@@ -8,8 +8,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("D9B61818-0999-4B8C-A4F3-0415CC66D004")]
     [ComImport()]
-    [TypeLibType(((short)(256)))]
-    [InterfaceType(((short)(1)))]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IArcToolboxExtension {
         /// <summary>
         /// The toolbox is reached through this extension, not created on its own.

@@ -8,8 +8,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("0C39CB39-FD27-49DA-89D2-FC3F017064F9")]
     [ComImport()]
-    [TypeLibType(((short)(256)))]
-    [InterfaceType(((short)(1)))]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IBStringArray {
         /// <summary>
         /// AddString appends to the end of the list, while InsertString puts a string at the given

@@ -8,7 +8,7 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("B196B286-BAB4-101A-B69C-00AA00341D07")]
     [ComImport()]
-    [InterfaceType(((short)(1)))]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IConnectionPoint {
         /// <summary>
         /// This is the standard OLE connection point interface, used for sinks that receive

@@ -8,7 +8,7 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("B196B284-BAB4-101A-B69C-00AA00341D07")]
     [ComImport()]
-    [InterfaceType(((short)(1)))]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IConnectionPointContainer {
         /// <summary>
         /// The container lists every outgoing interface the object supports.

@@ -8,8 +8,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("5082C43E-0803-44AB-B978-68B79F6CE509")]
     [ComImport()]
-    [TypeLibType(((short)(256)))]
-    [InterfaceType(((short)(1)))]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDataElementDomain {
         /// <summary>
         /// Types are given as strings, so AddType and DeleteType match on those names.

@@ -8,7 +8,7 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("B196B285-BAB4-101A-B69C-00AA00341D07")]
     [ComImport()]
-    [InterfaceType(((short)(1)))]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IEnumConnectionPoints {
         /// <summary>
         /// The single out parameter holds at most one connection point, so cConnections is kept at

@@ -8,7 +8,7 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("B196B287-BAB4-101A-B69C-00AA00341D07")]
     [ComImport()]
-    [InterfaceType(((short)(1)))]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IEnumConnections {
         /// <summary>
         /// Only one CONNECTDATA fits in rgcd, so cConnections is kept at 1; pcFetched becomes zero

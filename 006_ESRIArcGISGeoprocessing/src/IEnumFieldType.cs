@@ -8,8 +8,8 @@ namespace ESRI.ArcGIS.Geoprocessing {
     /// </summary>
     [Guid("6BE153C4-4451-4180-80AB-8D79DB63AC04")]
     [ComImport()]
-    [TypeLibType(((short)(256)))]
-    [InterfaceType(((short)(1)))]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IEnumFieldType {
         /// <summary>
         /// The return is a value-type enum, not an object, so the end of the sequence cannot be

@@ -14,17 +14,17 @@ namespace FRCCTool
 			// Scans the catalog's Views by exact, case-sensitive name match and stops at the first
 			// hit; an empty catalog returns false.
 			IEnumerator pEnumerator;
-			bool bool_Renamed = false;
+			bool bExists = false;
 			pEnumerator = pCatalog.Views.GetEnumerator();
 			while (pEnumerator.MoveNext())
 			{
 				if (((ADOX.View) pEnumerator.Current).Name == sName)
 				{
-					bool_Renamed = true;
+					bExists = true;
 					break;
 				}
 			}
-			return bool_Renamed;
+			return bExists;
 		}
 
 		//Note: This method requires Microsoft ADO Ext. 2.x for DDL and Security COM.
@@ -48,17 +48,17 @@ namespace FRCCTool
 			// Same scan as ViewExists but over Procedures, so a name used only by a view or table
 			// is not found here.
 			IEnumerator pEnumerator;
-			bool bool_Renamed = false;
+			bool bExists = false;
 			pEnumerator = pCatalog.Procedures.GetEnumerator();
 			while (pEnumerator.MoveNext())
 			{
 				if (((ADOX.Procedure) pEnumerator.Current).Name == sName)
 				{
-					bool_Renamed = true;
+					bExists = true;
 					break;
 				}
 			}
-			return bool_Renamed;
+			return bExists;
 		}
 
 		//Note: This method requires Microsoft ADO Ext. 2.x for DDL and Security COM.

@@ -87,7 +87,7 @@ namespace FRCCTool
 				pRasEnv.SetCellSize(ESRI.ArcGIS.GeoAnalyst.esriRasterEnvSettingEnum.esriRasterEnvValue, ref sCell);
 				
 				//Converting Polygon to Raster
-				pRasterDS = pConversionOp.ToRasterDataset((IGeoDataset)pInGeo, "GRID" , (IWorkspace)outWorkspace, soutName);
+				pRasterDS = pConversionOp.ToRasterDataset(pInGeo, "GRID" , (IWorkspace)outWorkspace, soutName);
 							
 				//Add assocaited information into output raster
 				ITable pInITable = inFWorkspace.OpenTable(sinName + ".dbf");
@@ -170,7 +170,7 @@ namespace FRCCTool
 				pRasEnv.SetCellSize(ESRI.ArcGIS.GeoAnalyst.esriRasterEnvSettingEnum.esriRasterEnvValue, ref sCell);
 				
 				//Converting Polygon to Raster
-				pRasterDS = pConversionOp.ToRasterDataset((IGeoDataset)pInGeo, "GRID", (IWorkspace)outWorkspace, soutName);
+				pRasterDS = pConversionOp.ToRasterDataset(pInGeo, "GRID", (IWorkspace)outWorkspace, soutName);
 							
 				//Add assocaited information into output raster
 				ITable pInITable = inFWorkspace.OpenTable(sinName + ".dbf");

@@ -818,8 +818,8 @@ namespace FRCCTool
         IConversionOp pConvertRasterOp = new RasterConversionOp();
         IRasterAnalysisEnvironment pRaterEnv = (IRasterAnalysisEnvironment)pConvertRasterOp;
         IGeoDataset pFeatureLayerGDS = (IGeoDataset)pFeatureLayer.FeatureClass;
-        object envType = (object)dCellSize;
-        object ext = (object)pExtents;
+        object envType = dCellSize;
+        object ext = pExtents;
         // An empty object is passed as the snap raster because this setting requires a reference
         // argument.
         object snap = new object();
@@ -866,8 +866,8 @@ namespace FRCCTool
         IConversionOp pConvertRasterOp = new RasterConversionOp();
         IRasterAnalysisEnvironment pRaterEnv = (IRasterAnalysisEnvironment)pConvertRasterOp;
         IGeoDataset pFeatureLayerGDS = (IGeoDataset)pFeatureLayer.FeatureClass;
-        object envType = (object)dCellSize;
-        object ext = (object)pExtents;
+        object envType = dCellSize;
+        object ext = pExtents;
         object snap = new object();
         pRaterEnv.SetExtent(esriRasterEnvSettingEnum.esriRasterEnvValue, ref ext, ref snap);
         pRaterEnv.SetCellSize(esriRasterEnvSettingEnum.esriRasterEnvValue, ref envType);
@@ -1333,14 +1333,14 @@ namespace FRCCTool
         IRasterAnalysisEnvironment pRasterAnalysisEnv = (IRasterAnalysisEnvironment)pOp;
         if (pExtent != null)
         {
-          object envExtent = (object)pExtent;
+          object envExtent = pExtent;
           object snapExtent = null;
           pRasterAnalysisEnv.SetExtent(esriRasterEnvSettingEnum.esriRasterEnvValue, ref envExtent, ref snapExtent);
         }
 
         if (dCell != 0)
         {
-          object envType = (object)dCell;
+          object envType = dCell;
           pRasterAnalysisEnv.SetCellSize(esriRasterEnvSettingEnum.esriRasterEnvValue, ref envType);
         }
         if (pMask != null)

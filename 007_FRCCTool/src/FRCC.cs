@@ -74,7 +74,7 @@ namespace FRCCTool
 				IMxDocument pMxDoc = m_pMxDoc;
 				IMap pMap = pMxDoc.FocusMap;
 
-				m_pComponents = (FRCCComponents) comp;
+				m_pComponents = comp;
 
 				if(! m_pComponents.checkMap()) throw new Exception("User cancelled FRCC run.");
 

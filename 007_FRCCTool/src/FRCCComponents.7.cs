@@ -211,13 +211,13 @@ namespace FRCCTool {
                     try {
                         // A key that fails to parse for the item type leaves the row as it is.
                         if (pArcInfoItemEdit.Type == esriArcInfoItemType.esriArcInfoItemTypeNumber)
-                            oFieldValue = (object)int.Parse(key);
+                            oFieldValue = int.Parse(key);
                         else if (pArcInfoItemEdit.Type == esriArcInfoItemType.esriArcInfoItemTypeInteger)
-                            oFieldValue = (object)int.Parse(key);
+                            oFieldValue = int.Parse(key);
                         else if (pArcInfoItemEdit.Type == esriArcInfoItemType.esriArcInfoItemTypeFloat)
-                            oFieldValue = (object)(System.Math.Round((float.Parse(key)), m_iNumDecimalPlaces));
+                            oFieldValue = System.Math.Round(float.Parse(key), m_iNumDecimalPlaces);
                         else if (pArcInfoItemEdit.Type == esriArcInfoItemType.esriArcInfoItemTypeCharacter)
-                            oFieldValue = (object)key;
+                            oFieldValue = key;
                     } catch {
                         continue;
                     }

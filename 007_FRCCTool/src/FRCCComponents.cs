@@ -152,8 +152,7 @@ namespace FRCCTool
 
             //set the path to the reference condition database if it exists
             String pFilePath = Assembly.GetExecutingAssembly().Location;
-            int iPos = 0;
-            iPos = pFilePath.Replace('/', '\\').IndexOf("\\bin");
+            int iPos = pFilePath.Replace('/', '\\').IndexOf("\\bin");
             pFilePath = pFilePath.Remove(iPos, pFilePath.Length - iPos);
 
             if (File.Exists(pFilePath + "\\Reference Conditions Database\\refcon.mdb") == true)

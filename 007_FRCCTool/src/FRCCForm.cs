@@ -1034,8 +1034,8 @@ namespace FRCCTool
             {
                 string fpath = saveFileDialog1.FileName;
                 string fname = System.IO.Path.GetFileName(fpath);
-                int fpathlen = Convert.ToInt32(fpath.Length);
-                int fnamelen = Convert.ToInt32(fname.Length);
+                int fpathlen = fpath.Length;
+                int fnamelen = fname.Length;
                 int subStringLen = fpathlen - fnamelen;
                 // fpathonly is the chosen path minus its last segment, so it still ends with the
                 // separator.

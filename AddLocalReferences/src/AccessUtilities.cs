@@ -8,32 +8,32 @@ namespace AddLocalReferences {
     using System.IO;
 
     public class AccessUtilities {
-        private Microsoft.Office.Interop.Access.ApplicationClass m_Access;
+        private ApplicationClass m_Access;
         private string m_Version;
-        private System.Data.OleDb.OleDbConnection m_Connection;
-        private System.Collections.ArrayList m_AllTables;
-        private System.Collections.ArrayList m_AllTablesA;
+        private OleDbConnection m_Connection;
+        private ArrayList m_AllTables;
+        private ArrayList m_AllTablesA;
         private bool m_DbIsOpen;
         private string m_OpenPathAndName;
         private string m_XsdPath;
         private string m_CurrentDbFullPath;
-        public System.Diagnostics.DefaultTraceListener tlDefault;
+        public DefaultTraceListener tlDefault;
         public AccessUtilities() {
             m_DbIsOpen = false;
-            m_Connection = new System.Data.OleDb.OleDbConnection();
-            tlDefault = new System.Diagnostics.DefaultTraceListener();
+            m_Connection = new OleDbConnection();
+            tlDefault = new DefaultTraceListener();
             // Clearing Trace.Listeners is process-wide, so any listener added elsewhere before
             // this constructor runs is dropped and only the default listener remains.
             Trace.Listeners.Clear();
             Trace.Listeners.Add(tlDefault);
         }
         private void FixVersionInXml(string xmlPathFileName) {
-            if (System.IO.File.Exists(xmlPathFileName) == false) {
+            if (File.Exists(xmlPathFileName) == false) {
             }
             else {
                 // The whole file is read into memory so it can be reopened with truncation and
                 // rewritten in place.
-                System.IO.StreamReader reader = System.IO.File.OpenText(xmlPathFileName);
+                StreamReader reader = File.OpenText(xmlPathFileName);
                 string xmlText = reader.ReadToEnd();
                 // The reader must be closed here, or reopening the same file for writing below
                 // would fail with a sharing violation.
@@ -50,8 +50,8 @@ namespace AddLocalReferences {
                 }
                 // FileMode.Truncate needs an existing file, which the File.Exists check above
                 // guarantees.
-                System.IO.FileStream stream = new System.IO.FileStream(xmlPathFileName, System.IO.FileMode.Truncate);
-                System.IO.StreamWriter writer = new System.IO.StreamWriter(stream);
+                FileStream stream = new FileStream(xmlPathFileName, FileMode.Truncate);
+                StreamWriter writer = new StreamWriter(stream);
                 writer.Write(fixedText);
                 writer.Flush();
                 writer.Close();
@@ -67,7 +67,7 @@ namespace AddLocalReferences {
         public void OpenAccessDb(string fullPath) {
             CloseAccessDb();
             if (m_Access == null) {
-                m_Access = new Microsoft.Office.Interop.Access.ApplicationClass();
+                m_Access = new ApplicationClass();
                 m_Access.Visible = false;
             }
             m_Access.OpenCurrentDatabase(fullPath, false, "");
@@ -82,7 +82,7 @@ namespace AddLocalReferences {
             if (m_Access != null && m_DbIsOpen) {
                 m_Access.CloseCurrentDatabase();
             }
-            if (m_Connection.State != System.Data.ConnectionState.Closed) {
+            if (m_Connection.State != ConnectionState.Closed) {
                 m_Connection.Close();
             }
             m_DbIsOpen = false;
@@ -112,7 +112,7 @@ namespace AddLocalReferences {
                 m_Version = value;
             }
         }
-        public System.Data.OleDb.OleDbConnection Connection {
+        public OleDbConnection Connection {
             get {
                 return m_Connection;
             }
@@ -123,9 +123,9 @@ namespace AddLocalReferences {
         /// <summary>
         /// Each read rebuilds the list, so callers get a fresh snapshot of the tables.
         /// </summary>
-        public System.Collections.ArrayList AllTables {
+        public ArrayList AllTables {
             get {
-                m_AllTables = new System.Collections.ArrayList(1);
+                m_AllTables = new ArrayList(1);
                 // The restriction order is catalog, schema, table name, table type. Only the type
                 // is fixed, so views and system tables are left out.
                 object[] restrictions = new object[4];
@@ -134,10 +134,10 @@ namespace AddLocalReferences {
                 restrictions[2] = null;
                 restrictions[3] = "TABLE";
                 // A closed connection yields an empty list rather than an exception.
-                if (Connection.State == System.Data.ConnectionState.Closed) {
+                if (Connection.State == ConnectionState.Closed) {
                     return m_AllTables;
                 }
-                System.Data.DataTable tables = Connection.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, restrictions);
+                DataTable tables = Connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, restrictions);
                 for (int i = 0; i < tables.Rows.Count; i++) {
                     // Column 2 of the Tables schema rowset is TABLE_NAME.
                     string tableName = tables.Rows[i].ItemArray[2].ToString();
@@ -150,9 +150,9 @@ namespace AddLocalReferences {
         /// This lists tables through the application's object model, filtering system tables by
         /// name because, unlike the schema query, it does not filter them itself.
         /// </summary>
-        public System.Collections.ArrayList AllTablesA {
+        public ArrayList AllTablesA {
             get {
-                m_AllTablesA = new System.Collections.ArrayList(1);
+                m_AllTablesA = new ArrayList(1);
                 for (int i = 0; i < m_Access.CurrentData.AllTables.Count; i++) {
                     string tableName = m_Access.CurrentData.AllTables[i].Name;
                     // Names shorter than four characters are compared whole, so "MSY" is kept and
@@ -166,7 +166,7 @@ namespace AddLocalReferences {
             }
         }
         public void __dtor() {
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
     }
 }

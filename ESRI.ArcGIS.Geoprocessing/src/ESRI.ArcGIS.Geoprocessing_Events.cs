@@ -153,8 +153,8 @@ namespace ESRI.ArcGIS.Geoprocessing
                 lock (this)
                 {
                     if (this.m_aEventSinkHelpers == null) return;
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Only the first helper whose delegate for this event equals value is
@@ -167,11 +167,11 @@ namespace ESRI.ArcGIS.Geoprocessing
                             // Unadvise needs the cookie that Advise returned for this same helper,
                             // which is why every helper keeps its own.
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            // num is the count taken before RemoveAt, so num <= 1 means the list
+                            // count is taken before RemoveAt, so count <= 1 means the list
                             // has just become empty. The connection point is then released and
                             // both fields are set to null, so the next add runs Init again and
                             // finds the connection point anew.
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -210,15 +210,15 @@ namespace ESRI.ArcGIS.Geoprocessing
                 lock (this)
                 {
                     if (this.m_aEventSinkHelpers == null) return;
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         if (helper.m_OnToolStoredDelegate != null && helper.m_OnToolStoredDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -257,15 +257,15 @@ namespace ESRI.ArcGIS.Geoprocessing
                 lock (this)
                 {
                     if (this.m_aEventSinkHelpers == null) return;
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         if (helper.m_OnToolDeletedDelegate != null && helper.m_OnToolDeletedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -304,15 +304,15 @@ namespace ESRI.ArcGIS.Geoprocessing
                 lock (this)
                 {
                     if (this.m_aEventSinkHelpers == null) return;
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         if (helper.m_OnToolAddedDelegate != null && helper.m_OnToolAddedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -351,15 +351,15 @@ namespace ESRI.ArcGIS.Geoprocessing
                 lock (this)
                 {
                     if (this.m_aEventSinkHelpers == null) return;
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         if (helper.m_OnToolboxRenamedDelegate != null && helper.m_OnToolboxRenamedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -398,15 +398,15 @@ namespace ESRI.ArcGIS.Geoprocessing
                 lock (this)
                 {
                     if (this.m_aEventSinkHelpers == null) return;
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         IGPToolboxEvents_SinkHelper helper = (IGPToolboxEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         if (helper.m_OnToolboxDeletedDelegate != null && helper.m_OnToolboxDeletedDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -533,8 +533,8 @@ namespace ESRI.ArcGIS.Geoprocessing
                 lock (this)
                 {
                     if (this.m_aEventSinkHelpers == null) return;
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         IMdModelEvents_SinkHelper helper = (IMdModelEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Only the first matching helper is unadvised; a handler added twice needs
@@ -543,10 +543,10 @@ namespace ESRI.ArcGIS.Geoprocessing
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            // num counts the helpers before RemoveAt, so this branch runs once the
+                            // count counts the helpers before RemoveAt, so this branch runs once the
                             // list is empty. The connection point is released, and the next add
                             // starts again from Init.
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -585,15 +585,15 @@ namespace ESRI.ArcGIS.Geoprocessing
                 lock (this)
                 {
                     if (this.m_aEventSinkHelpers == null) return;
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         IMdModelEvents_SinkHelper helper = (IMdModelEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         if (helper.m_OnEndProcessExecutionDelegate != null && helper.m_OnEndProcessExecutionDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -632,15 +632,15 @@ namespace ESRI.ArcGIS.Geoprocessing
                 lock (this)
                 {
                     if (this.m_aEventSinkHelpers == null) return;
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         IMdModelEvents_SinkHelper helper = (IMdModelEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         if (helper.m_OnBeginProcessExecutionDelegate != null && helper.m_OnBeginProcessExecutionDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
